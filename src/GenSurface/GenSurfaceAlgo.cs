@@ -7,13 +7,10 @@ using GeostatisticalServices.Service;
 using TGS.ModuleInterface;
 using TGS.DataInterface;
 using TGS.DataInterface.DataModel.Entity;
-using TGS.ModuleInterface.EntityData;
-using TGS.ProjectClass;
 using TGS.GeoBase;
 using TGS.GeoBaseData;
 using TGS.ModuleInterface.PropertyManager.Property;
 using GenSurface.Parse;
-using TGS.ModuleInterface.Utility;
 
 namespace GenSurface
 {

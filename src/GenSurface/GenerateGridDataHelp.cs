@@ -7,7 +7,6 @@ using GeostatisticalServices.Service;
 using GeostatisticalServices.Contour;
 using GeostatisticalServices.Interpolation;
 using TGS.DataInterface.DataModel.Entity;
-using TGS.GeoShape.PB.Net;
 using TGS.GeoBase;
 using GenSurfAlgoParam;
 using GenSurface.Parse;

@@ -9,12 +9,9 @@ using DevExpress.XtraTreeList.Nodes;
 using TGS.ModuleInterface.EventCenter;
 using TGS.ModuleInterface;
 using TGS.ModuleInterface.PropertyManager;
-using TGS.GeoShape.PB.NetWrapper;
 using TGS.GeoBaseData;
 using TGS.ModuleInterface.PropertyManager.Property;
 using TGS.Algorithm;
-using TGSAlgorithmInvoker;
-using TGS.Interop.GeoShape;
 namespace GenSurfaceForm
 {
     public partial class GenSurfaceSettingForm : XtraForm

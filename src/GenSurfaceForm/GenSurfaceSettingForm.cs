@@ -8,14 +8,10 @@ using GenSurfAlgoParam;
 using TGS.ModuleInterface;
 using TGSProjectManage;
 using ProjectWrapper;
-using GeostatisticalServices.Variogram;
-using GeostatisticalServices.Kriging;
 using GeostatisticalServices.Service;
 using TGS.ModuleInterface.PropertyManager;
 using TGS.GeoBaseData;
 using TGS.ModuleInterface.PropertyManager.Property;
-using TGS.GeoShape;
-using MessageBox = TGS.Controls.TGSXtraMessageBox;
 
 namespace GenSurfaceForm
 {

@@ -6,7 +6,6 @@ using GeostatisticalServices.Service;
 using GenSurfAlgoParam;
 using TGS.DataInterface.DataModel;
 using TGS.DataInterface.DataModel.Entity;
-using TGS.DataInterface.DataModel.Wrapper;
 using TGS.GeoBaseData;
 using TGS.ModuleInterface.PropertyManager;
 using TGS.ModuleInterface.PropertyManager.Property;

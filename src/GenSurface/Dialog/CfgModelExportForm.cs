@@ -674,7 +674,7 @@ namespace GenSurface.Dialog
         {
             // This asks the main frame for the selected tree node of polygon type. It returns null
             // when nothing suitable is selected, and the current boundary is then kept.
-            TreeListNode node = (TreeListNode)EventCenter.EventHelper.Instance.Invoke((int)TGS.ModuleInterface.EventCenter.EventDefine.EventMain.SelectedTreeNode, new[] { (int)SysDataAdmin.PG_DATATYPE.PG_POLYGON });
+            TreeListNode node = (TreeListNode)TGS.ModuleInterface.EventCenter.EventHelper.Instance.Invoke((int)TGS.ModuleInterface.EventCenter.EventDefine.EventMain.SelectedTreeNode, new[] { (int)SysDataAdmin.PG_DATATYPE.PG_POLYGON });
             if (node == null)
             {
                 return;

@@ -4,7 +4,6 @@ using TGS;
 using TGS.GeoBase;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using TGS.Algorithm.Parser;
 
 namespace GenSurface.Parse
 {

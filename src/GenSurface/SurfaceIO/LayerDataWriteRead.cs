@@ -3,21 +3,15 @@ using GeostatisticalServices.Geometry;
 using GeostatisticalServices.Service;
 using GeostatisticalServices;
 using GenSurface;
-using HzSurferReader;
 using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using TGS.UI.DotNetBar;
 using TGSProjectManage;
-using TGS.UI.Layout;
 using System.Collections.Generic;
 using System.Linq;
-using DynamicView;
-using StateManager;
-using TGS.Algorithm.Parser;
 using ProjectWrapper;
 using TGS.ModuleInterface;
 using TGS.ModuleInterface.PropertyManager.Property;
@@ -28,7 +22,6 @@ using GeostatisticalServices.Contour;
 using TGS.ConfigModel;
 using TGS;
 using TGS.GeoBase;
-using TGS.MarkItemPropertyReader;
 
 namespace GenSurface.SurfaceIO
 {

@@ -9,7 +9,6 @@ using TGS.ConfigModel;
 using TGS.DataInterface;
 using TGS.DataInterface.DataModel.Entity;
 using TGS.GeoBase;
-using TGS.ModuleInterface.Utility;
 
 namespace GenSurface.SurfaceIO
 {
@@ -196,7 +195,7 @@ namespace GenSurface.SurfaceIO
             _cfgExportParam = new CfgModelExportParam();
             _cfgExportParam.CfgModel = _exportParam._modelData;
             _cfgExportParam.Type = (ConfigModelType)_exportParam._cfgType;
-            _cfgExportParam.FileType = _exportParam.fileType;
+            _cfgExportParam.FileType = (int)_exportParam.fileType;
             
             FormBoundary();
             FormCps3ExportParam();
@@ -278,7 +277,7 @@ namespace GenSurface.SurfaceIO
             File.Create(filePath).Close();
             switch (en)
             {
-                case CfgModelFileType.CPS_Type://Cps-3格式
+                case CfgModelFileType.CPS3_Type://Cps-3格式
                     LayerDataWriteRead.WriteDataCps3(plane3d, filePath);
                     break;
                 case CfgModelFileType.ZMap_Type:
