@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using TGS.DataInterface.DataModel.Entity;
@@ -153,6 +154,7 @@ namespace TGSProjectManage
         {
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
+            settings.Encoding = new UTF8Encoding(false);
             XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
             namespaces.Add("", "");
             using (XmlWriter writer = XmlWriter.Create(projectPath + FileName, settings))
