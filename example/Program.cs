@@ -77,21 +77,21 @@ namespace GenSurfaceHost
                 switch ((TGSModuleName)typeId)
                 {
                     case TGSModuleName.TgsAreaSeisNode_Name:
-                        AddNodes(nodes, propertyInfo.GetPropertyList(PropertyType.MarkItemProperty), typeId);
+                        AddNodes(nodes, propertyInfo.GetPropertyList(PropertyType.MarkItemProperty), typeId, "marker");
                         break;
                     case TGSModuleName.PointsDataNode_Name:
-                        AddNodes(nodes, propertyInfo.GetPropertyList(PropertyType.PointDataProperty), typeId);
+                        AddNodes(nodes, propertyInfo.GetPropertyList(PropertyType.PointDataProperty), typeId, "point set");
                         break;
                     case TGSModuleName.TgsSurfGridNode_Name:
-                        AddNodes(nodes, propertyInfo.GetPropertyList(PropertyType.Surface), typeId);
+                        AddNodes(nodes, propertyInfo.GetPropertyList(PropertyType.Surface), typeId, "surface");
                         break;
                     case TGSModuleName.PolygonAreaNode_Name:
-                        AddNodes(nodes, propertyInfo.GetPropertyList(PropertyType.Polygon), typeId);
+                        AddNodes(nodes, propertyInfo.GetPropertyList(PropertyType.Polygon), typeId, "polygon");
                         break;
                     case TGSModuleName.ConfigUnitFolder:
                         foreach (ConfigUnitFolderProperty folder in propertyInfo.GetPropertyList(PropertyType.ConfigUnitFolderProp))
                         {
-                            TreeListNode folderNode = new TreeListNode(folder.ShowName, new NodeTagData(folder.Guid, 0), null);
+                            TreeListNode folderNode = new TreeListNode("unit code: " + folder.ShowName, new NodeTagData(folder.Guid, 0), null);
                             foreach (string code in GetSedimentaryCodes(project, folder.TableName))
                             {
                                 nodes.Add(new TreeListNode(code, new NodeTagData(folder.Guid, typeId), folderNode));
@@ -129,11 +129,15 @@ namespace GenSurfaceHost
             }
         }
 
-        private static void AddNodes(List<TreeListNode> nodes, List<DataProperty> properties, int typeId)
+        /// <summary>
+        /// One node a property; its parent node only names the kind in the picker.
+        /// </summary>
+        private static void AddNodes(List<TreeListNode> nodes, List<DataProperty> properties, int typeId, string kind)
         {
+            TreeListNode kindNode = new TreeListNode(kind, null, null);
             foreach (DataProperty property in properties)
             {
-                nodes.Add(new TreeListNode(property.ShowName, new NodeTagData(property.Guid, typeId), null));
+                nodes.Add(new TreeListNode(property.ShowName, new NodeTagData(property.Guid, typeId), kindNode));
             }
         }
 

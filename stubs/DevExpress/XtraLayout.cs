@@ -2,9 +2,11 @@
 // is a panel that holds the controls added to it at their own location and size; the layout
 // items and groups only keep what the designer sets on them and place nothing.
 
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
@@ -34,6 +36,22 @@ namespace DevExpress.XtraLayout
 
         public void EndInit()
         {
+        }
+
+        /// <summary>
+        /// Where the layout fills its form, the form grows to show every control at its own place.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            Form form = Parent as Form;
+            if (Dock != DockStyle.Fill || form == null || Controls.Count == 0)
+            {
+                return;
+            }
+            int right = Controls.Cast<Control>().Max(control => control.Right) + Padding.Right + 12;
+            int bottom = Controls.Cast<Control>().Max(control => control.Bottom) + Padding.Bottom + 12;
+            form.ClientSize = new Size(Math.Max(form.ClientSize.Width, right), Math.Max(form.ClientSize.Height, bottom));
         }
     }
 
