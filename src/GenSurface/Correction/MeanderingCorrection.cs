@@ -56,7 +56,7 @@ namespace GenSurface.Correction
         }
         public CommonCfgModelData CorrectMeandring(TGS.ModuleInterface.PropertyManager.Property.ConfigUnitFolderProperty cfgFolderProp, TGS.ModuleInterface.PropertyManager.Property.MarkFolderProperty markProp, string topLayer, string botLayer,string code)
         {
-            List<WellLocationBasic> allLocs = m_projectWrapper.LoadWellPoint(cfgFolderProp, markProp, topLayer, botLayer, code, m_polygon, true);
+            List<WellLocationBasic> allLocs = m_projectWrapper.LoadWellPoint(cfgFolderProp, markProp, topLayer, botLayer, code, m_polygon, false);
             TGS.GeoBase.PlaneRange bRange = m_cfgData.SurfBot.Range;
             // Wells are additionally clipped to the bottom surface's range box when one is set.
             if (bRange != null)
