@@ -134,14 +134,13 @@ namespace GenSurface.Tests
             Assert.Equal(-1532.9, ValueAt(project, added[0], 1600, 3000), 2);
         }
 
-        [Fact]
-        public void J4_StoredSurfaceCorrectedToWellTops()
+        /// <summary>
+        /// Corrects the stored surface in the settings dialog: the surface as input, the given
+        /// node as correction input, then Apply. Returns the added surfaces.
+        /// </summary>
+        private static List<string> CorrectInDialog(TGSProject project, string stored, TreeListNode adjustInput)
         {
-            TGSProject project = Sample.Open();
-            string stored = StoreSurface(project, new GenSurfProjectWrapper(project).GetProperty(PropertyType.PointDataProperty, Sample.PointSet));
-            List<string> added = Sample.AnswerEvents(
-                Sample.Node(stored, (int)TGSModuleName.TgsSurfGridNode_Name, "stored"),
-                Sample.Node(Sample.MarkerT2, (int)TGSModuleName.TgsAreaSeisNode_Name, "T2"));
+            List<string> added = Sample.AnswerEvents(Sample.Node(stored, (int)TGSModuleName.TgsSurfGridNode_Name, "stored"), adjustInput);
             using (GenSurfaceSettingForm form = new GenSurfaceSettingForm(project))
             {
                 Dialog.Click(form, "inputBtn");
@@ -149,6 +148,15 @@ namespace GenSurface.Tests
                 Dialog.Click(form, "btn_inputAdjust");
                 Dialog.Click(form, "btnApply");
             }
+            return added;
+        }
+
+        [Fact]
+        public void J4_StoredSurfaceCorrectedToWellTops()
+        {
+            TGSProject project = Sample.Open();
+            string stored = StoreSurface(project, new GenSurfProjectWrapper(project).GetProperty(PropertyType.PointDataProperty, Sample.PointSet));
+            List<string> added = CorrectInDialog(project, stored, Sample.Node(Sample.MarkerT2, (int)TGSModuleName.TgsAreaSeisNode_Name, "T2"));
 
             Assert.Single(added);
             foreach (WellLocationBasic well in Tops(project, Sample.MarkerT2))
@@ -163,16 +171,7 @@ namespace GenSurface.Tests
         {
             TGSProject project = Sample.Open();
             string stored = StoreSurface(project, new GenSurfProjectWrapper(project).GetProperty(PropertyType.MarkItemProperty, Sample.MarkerT2));
-            List<string> added = Sample.AnswerEvents(
-                Sample.Node(stored, (int)TGSModuleName.TgsSurfGridNode_Name, "stored"),
-                Sample.Node(Sample.PointSet, (int)TGSModuleName.PointsDataNode_Name, "T1 seismic picks"));
-            using (GenSurfaceSettingForm form = new GenSurfaceSettingForm(project))
-            {
-                Dialog.Click(form, "inputBtn");
-                form.updateTabControl(2);
-                Dialog.Click(form, "btn_inputAdjust");
-                Dialog.Click(form, "btnApply");
-            }
+            List<string> added = CorrectInDialog(project, stored, Sample.Node(Sample.PointSet, (int)TGSModuleName.PointsDataNode_Name, "T1 seismic picks"));
 
             Assert.Single(added);
             foreach (WellLocationBasic point in Points(project))
