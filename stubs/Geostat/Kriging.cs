@@ -28,7 +28,11 @@ namespace GeostatisticalServices.Interpolation
         double Variogram(double distance);
     }
 
-    public class ModelGaussian : IKrigingModel
+    /// <summary>
+    /// The part the three models share: gamma(0) = 0, else the nugget plus the sill times the
+    /// model's shape at distance / Range.
+    /// </summary>
+    public abstract class VariogramModel : IKrigingModel
     {
         public double C0 { get; set; }
 
@@ -42,49 +46,40 @@ namespace GeostatisticalServices.Interpolation
             {
                 return 0;
             }
-            double ratio = distance / Range;
-            return C0 + C1 * (1 - Math.Exp(-3 * ratio * ratio));
+            return C0 + C1 * Shape(distance / Range);
+        }
+
+        /// <summary>
+        /// Rises from 0 towards 1 as the scaled distance grows.
+        /// </summary>
+        protected abstract double Shape(double ratio);
+    }
+
+    public class ModelGaussian : VariogramModel
+    {
+        protected override double Shape(double ratio)
+        {
+            return 1 - Math.Exp(-3 * ratio * ratio);
         }
     }
 
-    public class ModelExponential : IKrigingModel
+    public class ModelExponential : VariogramModel
     {
-        public double C0 { get; set; }
-
-        public double C1 { get; set; }
-
-        public double Range { get; set; }
-
-        public double Variogram(double distance)
+        protected override double Shape(double ratio)
         {
-            if (distance == 0)
-            {
-                return 0;
-            }
-            return C0 + C1 * (1 - Math.Exp(-3 * distance / Range));
+            return 1 - Math.Exp(-3 * ratio);
         }
     }
 
-    public class ModelSpherical : IKrigingModel
+    public class ModelSpherical : VariogramModel
     {
-        public double C0 { get; set; }
-
-        public double C1 { get; set; }
-
-        public double Range { get; set; }
-
-        public double Variogram(double distance)
+        protected override double Shape(double ratio)
         {
-            if (distance == 0)
+            if (ratio >= 1)
             {
-                return 0;
+                return 1;
             }
-            if (distance >= Range)
-            {
-                return C0 + C1;
-            }
-            double ratio = distance / Range;
-            return C0 + C1 * (1.5 * ratio - 0.5 * ratio * ratio * ratio);
+            return 1.5 * ratio - 0.5 * ratio * ratio * ratio;
         }
     }
 
