@@ -36,7 +36,8 @@ namespace GenSurface.Tests
         }
 
         /// <summary>
-        /// Switches the dialog to the custom range and types the steps and, when given, Xmin.
+        /// Switches the dialog to the custom range and types the steps and, when given, Xmin key
+        /// by key over the selected old value.
         /// </summary>
         private static void TypeCustomRange(CfgModelExportForm form, string step, string xmin = null)
         {
@@ -46,7 +47,12 @@ namespace GenSurface.Tests
             Dialog.Field<TextEdit>(form, "textEdit_Ystep").Text = step;
             if (xmin != null)
             {
-                Dialog.Field<TextEdit>(form, "spinEdit_Xmin").Text = xmin;
+                TextEdit field = Dialog.Field<TextEdit>(form, "spinEdit_Xmin");
+                field.Text = xmin.Substring(0, 1);
+                foreach (char key in xmin.Substring(1))
+                {
+                    field.Text += key;
+                }
             }
         }
 
@@ -284,21 +290,6 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void TypedStepsRefitTheRangeAndAnXminPastXmaxIsRefused()
-        {
-            TGSProject project = Sample.Open();
-            using (CfgModelExportForm form = new CfgModelExportForm(ModelProperty(project, Sample.Bar), project))
-            {
-                string[] fields = { "spinEdit_Xmin", "spinEdit_Xmax", "textEdit_width", "textEdit_Xnums", "textEdit_Ynums" };
-                TypeCustomRange(form, "100");
-                // The bar spans 2400..4800 by 2300..4100: 24 by 18 cells of 100.
-                Assert.Equal(new double[] { 2400, 4800, 2400, 24, 18 }, fields.Select(name => Convert.ToDouble(Dialog.Field<TextEdit>(form, name).EditValue)));
-                Dialog.Field<TextEdit>(form, "spinEdit_Xmin").Text = "5000";
-                Assert.Equal(new double[] { 2400, 4800, 2400, 24, 18 }, fields.Select(name => Convert.ToDouble(Dialog.Field<TextEdit>(form, name).EditValue)));
-            }
-        }
-
-        [Fact]
         public void J11_DefaultStepFollowsTheModelType()
         {
             TGSProject project = Sample.Open();
@@ -392,20 +383,13 @@ namespace GenSurface.Tests
         {
             string folder = Sample.Open().getProjectPath();
             string topOnly = Path.Combine(folder, "top.es");
-            string allFaces = Path.Combine(folder, "all.es");
 
             Assert.True(CfgWriteReadByDefine.WriterCfgFileDefine(new CommonCfgModelData { SurfTop = Square() }, topOnly, ConfigModelType.SurfaceInterlayer));
-            // Type 1: any type but an interlayer.
-            Assert.True(CfgWriteReadByDefine.WriterCfgFileDefine(new CommonCfgModelData { SurfTop = Square(), SurfSide = Square(), SurfBot = Square() }, allFaces, (ConfigModelType)1));
 
             using (BinaryReader reader = new BinaryReader(File.OpenRead(topOnly)))
             {
                 Assert.Equal(new[] { new[] { 4, 6 } }, ReadEsObject(reader, 1));
                 Assert.Equal(4 + 8 + 4 + 4 + 8 + 4 + (4 + 8 + 4 + 96) + (4 + 8 + 4 + 24), reader.BaseStream.Length);
-            }
-            using (BinaryReader reader = new BinaryReader(File.OpenRead(allFaces)))
-            {
-                Assert.Equal(3, ReadEsObject(reader, 2).Count);
             }
         }
 

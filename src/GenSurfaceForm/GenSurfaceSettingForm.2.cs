@@ -446,8 +446,8 @@ namespace GenSurfaceForm
         //检查XY数据范围
         private bool IsCheckXYRange()
         {
-            // No range yet (no input chosen) or an exactly zero height or width is rejected here.
-            if (surfaceClcParam == null || surfaceClcParam.dHeight == 0 || surfaceClcParam.dWidth == 0)
+            // Only an exactly zero height or width is rejected here.
+            if (surfaceClcParam.dHeight == 0 || surfaceClcParam.dWidth == 0)
             {
                 XtraMessageBox.Show("XY最大值与最小值数据范围非法", "提示");
                 return false;

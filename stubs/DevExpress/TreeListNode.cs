@@ -5,10 +5,6 @@ namespace DevExpress.XtraTreeList.Nodes
 {
     public class TreeListNode
     {
-        public TreeListNode()
-        {
-        }
-
         public TreeListNode(string text, object tag, TreeListNode parentNode)
         {
             Text = text;

@@ -30,21 +30,15 @@ namespace DevExpress.XtraEditors.Controls
     {
         public EditorButton(ButtonPredefines kind)
         {
-            Kind = kind;
         }
-
-        public ButtonPredefines Kind { get; }
     }
 
     public class RadioGroupItem
     {
         public RadioGroupItem(object value, string description)
         {
-            Value = value;
             Description = description;
         }
-
-        public object Value { get; }
 
         public string Description { get; }
     }

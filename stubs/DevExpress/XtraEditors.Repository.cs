@@ -54,13 +54,18 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         /// <summary>
-        /// An edit value set before the items were added selects its item once they are there.
+        /// An edit value set before the items were added selects its item once they are there;
+        /// a combo box whose text cannot be edited is then a drop-down list.
         /// </summary>
         public override void EndInit()
         {
             if (owner.SelectedIndex < 0 && Items.Contains(owner.Text))
             {
                 owner.SelectedIndex = Items.IndexOf(owner.Text);
+            }
+            if (TextEditStyle == TextEditStyles.DisableTextEditor)
+            {
+                owner.DropDownStyle = ComboBoxStyle.DropDownList;
             }
         }
     }

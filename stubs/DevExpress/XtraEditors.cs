@@ -193,20 +193,6 @@ namespace DevExpress.XtraEditors
                 Text = Convert.ToString(value);
             }
         }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            if (Properties.TextEditStyle == TextEditStyles.DisableTextEditor && e.KeyCode == Keys.Delete)
-                e.Handled = true;
-            base.OnKeyDown(e);
-        }
-
-        protected override void OnKeyPress(KeyPressEventArgs e)
-        {
-            if (Properties.TextEditStyle == TextEditStyles.DisableTextEditor)
-                e.Handled = true;
-            base.OnKeyPress(e);
-        }
     }
 
     public class SimpleButton : Button

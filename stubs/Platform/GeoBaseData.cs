@@ -9,7 +9,6 @@ namespace TGS.GeoBaseData
     public enum SortOrder
     {
         Ascend,
-        Descend,
     }
 
     /// <summary>

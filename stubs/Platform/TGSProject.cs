@@ -169,14 +169,11 @@ namespace TGSProjectManage
             }
 
             /// <summary>
-            /// The rows ordered by top depth, shallowest first for Ascend.
+            /// The rows ordered by top depth, shallowest first.
             /// </summary>
             public List<IRange> getAllRange(SortOrder order)
             {
-                IEnumerable<WellDataRange> sorted = order == SortOrder.Ascend
-                    ? rows.OrderBy(row => row.Top)
-                    : rows.OrderByDescending(row => row.Top);
-                return sorted.Cast<IRange>().ToList();
+                return rows.OrderBy(row => row.Top).Cast<IRange>().ToList();
             }
         }
     }

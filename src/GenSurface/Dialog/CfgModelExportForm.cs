@@ -535,6 +535,7 @@ namespace GenSurface.Dialog
 
         void TextEdit_Ystep_EditValueChanged(object sender, EventArgs e)
         {
+            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Non-numeric or non-positive steps are rejected and the previous step is restored.
@@ -551,7 +552,6 @@ namespace GenSurface.Dialog
             // refresh loop on an equal value.
             if (temp != tmpParam.dIncYValue)
             {
-                InitDataFormCtrl();
                 tmpParam.dIncYValue = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -559,6 +559,7 @@ namespace GenSurface.Dialog
         }
         void TextEdit_Xstep_EditValueChanged(object sender, EventArgs e)
         {
+            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             if (!Double.TryParse(this.textEdit_Xstep.EditValue.ToString(), out temp) || temp <= 0)
@@ -571,7 +572,6 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.dIncXValue)
             {
-                InitDataFormCtrl();
                 tmpParam.dIncXValue = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -580,6 +580,7 @@ namespace GenSurface.Dialog
 
         void SpinEdit_Ymax_EditValueChanged(object sender, EventArgs e)
         {
+            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Ymax must stay strictly above Ymin. Otherwise the previous value is put back and the
@@ -594,7 +595,6 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.maxy)
             {
-                InitDataFormCtrl();
                 tmpParam.maxy = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -603,6 +603,7 @@ namespace GenSurface.Dialog
 
         void SpinEdit_Ymin_EditValueChanged(object sender, EventArgs e)
         {
+            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Ymin must stay strictly below Ymax, so the height never becomes zero or negative
@@ -617,7 +618,6 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.miny)
             {
-                InitDataFormCtrl();
                 tmpParam.miny = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -626,6 +626,7 @@ namespace GenSurface.Dialog
 
         void SpinEdit_Xmax_EditValueChanged(object sender, EventArgs e)
         {
+            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Xmax must stay strictly above Xmin. A rejected entry restores the prior Xmax without
@@ -640,7 +641,6 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.maxx)
             {
-                InitDataFormCtrl();
                 tmpParam.maxx = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -649,6 +649,7 @@ namespace GenSurface.Dialog
 
         void SpinEdit_Xmin_EditValueChanged(object sender, EventArgs e)
         {
+            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Xmin must stay strictly below Xmax, so the width never becomes zero or negative
@@ -663,7 +664,6 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.minx)
             {
-                InitDataFormCtrl();
                 tmpParam.minx = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
