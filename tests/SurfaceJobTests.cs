@@ -10,6 +10,7 @@ using GenSurfAlgoParam;
 using GeostatisticalServices.Geometry;
 using GeostatisticalServices.Service;
 using ProjectWrapper;
+using TGS.DataInterface.DataModel.Entity;
 using TGS.GeoBase;
 using TGS.ModuleInterface;
 using TGS.ModuleInterface.PropertyManager;
@@ -55,15 +56,21 @@ namespace GenSurface.Tests
 
         /// <summary>
         /// Stores a surface made from a marker layer or the point set on 1200..5800 x 1200..5600
-        /// by 50 (the point set's extent) and returns its guid.
+        /// by 50 (the point set's extent), masked by the study-area polygon when asked, and
+        /// returns its guid.
         /// </summary>
-        private static string StoreSurface(TGSProject project, DataProperty input)
+        private static string StoreSurface(TGSProject project, DataProperty input, bool masked = false)
         {
             List<string> added = Sample.AnswerEvents();
+            GenSurfProjectWrapper wrapper = new GenSurfProjectWrapper(project);
             GenSurfaceAlgo algorithm = new GenSurfaceAlgo();
-            algorithm.BindProjectWrapper(new GenSurfProjectWrapper(project));
+            algorithm.BindProjectWrapper(wrapper);
             KrigingAlgoPara parameter = algorithm.InitKrigingAlgoPara();
             parameter.m_range = new GridParameter { XMin = 1200, XMax = 5800, YMin = 1200, YMax = 5600, IncX = 50, IncY = 50 };
+            if (masked)
+            {
+                parameter.m_adjustAreaList = new Dictionary<string, List<LineEntity>> { { Sample.Polygon, wrapper.GetPolygonData(Sample.Polygon) } };
+            }
             bool made = input is MarkItemProperty marker
                 ? algorithm.GenSurface(parameter, marker, "stored")
                 : algorithm.GenSurface(parameter, (PointDataProperty)input, "stored");
@@ -155,14 +162,24 @@ namespace GenSurface.Tests
         public void J4_StoredSurfaceCorrectedToWellTops()
         {
             TGSProject project = Sample.Open();
-            string stored = StoreSurface(project, new GenSurfProjectWrapper(project).GetProperty(PropertyType.PointDataProperty, Sample.PointSet));
+            string stored = StoreSurface(project, new GenSurfProjectWrapper(project).GetProperty(PropertyType.PointDataProperty, Sample.PointSet), true);
             List<string> added = CorrectInDialog(project, stored, Sample.Node(Sample.MarkerT2, (int)TGSModuleName.TgsAreaSeisNode_Name, "T2"));
 
             Assert.Single(added);
-            foreach (WellLocationBasic well in Tops(project, Sample.MarkerT2))
+            // Wells on nodes the polygon masks stay masked; the others are matched.
+            List<WellLocationBasic> tops = Tops(project, Sample.MarkerT2);
+            Assert.Contains(tops, well => double.IsNaN(ValueAt(project, stored, well.x, well.y)));
+            foreach (WellLocationBasic well in tops)
             {
-                Assert.True(Math.Abs(ValueAt(project, stored, well.x, well.y) - well.w) > 20);
-                Assert.InRange(ValueAt(project, added[0], well.x, well.y), well.w - 1, well.w + 1);
+                double before = ValueAt(project, stored, well.x, well.y);
+                double after = ValueAt(project, added[0], well.x, well.y);
+                if (double.IsNaN(before))
+                {
+                    Assert.True(double.IsNaN(after));
+                    continue;
+                }
+                Assert.True(Math.Abs(before - well.w) > 20);
+                Assert.InRange(after, well.w - 1, well.w + 1);
             }
         }
 
@@ -288,6 +305,7 @@ namespace GenSurface.Tests
             {
                 Assert.Equal(point[2], PlaneValueAt(result, point[0], point[1]), 6);
             }
+            Assert.Equal(new double[] { 1000, 1400, 1000, 1300 }, new[] { result.Range.Minx, result.Range.Maxx, result.Range.Miny, result.Range.Maxy });
             Assert.Equal(result.ZList.Min(), result.Range.Minz, 6);
             Assert.Equal(result.ZList.Max(), result.Range.Maxz, 6);
             Kpoint[,] written = null;

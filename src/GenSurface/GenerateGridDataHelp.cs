@@ -179,12 +179,12 @@ namespace GenSurface
             }
             //写入数据
             SurfaceIO.LayerDataWriteRead.writeGridData(surfPoints, isoLinePara, path);
+            convertToPlaneData3d(surfPoints, ref newSurfData);
             // The range is cloned before Minz and Maxz are overwritten, so surfaceData.Range
             // itself is not changed.
             newSurfData.Range = surfaceData.Range.Clone();
             newSurfData.Range.Minz = isoLinePara.m_contourParameter.StarValue;
             newSurfData.Range.Maxz = isoLinePara.m_contourParameter.EndValue;
-            convertToPlaneData3d(surfPoints, ref newSurfData);
             return true;
         }
         /// <summary>

@@ -109,8 +109,8 @@ namespace GeostatisticalServices.Interpolation
         }
 
         /// <summary>
-        /// Fewer than minimumCount points in the window give no estimate; more than
-        /// maximumCount keep the nearest.
+        /// Fewer than minimumCount points in the window give no estimate (a minimum above the
+        /// number of points held means all of them); more than maximumCount keep the nearest.
         /// </summary>
         public void SetParameters(int minimumCount, int maximumCount)
         {
@@ -139,7 +139,7 @@ namespace GeostatisticalServices.Interpolation
                     inside.Add(new KeyValuePair<double, int>(scaledDistance, i));
                 }
             }
-            if (inside.Count == 0 || inside.Count < minimumCount)
+            if (inside.Count == 0 || inside.Count < Math.Min(minimumCount, points.Count))
             {
                 return null;
             }
