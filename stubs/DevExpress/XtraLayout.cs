@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms controls (not available here): the layout control. It
 // is a panel that holds the controls added to it at their own location and size; the layout
-// items and groups only keep what the designer sets on them and place nothing.
+// items and groups only keep what the designer sets on them and place nothing, but each item's
+// visible caption is shown as a label left of its control.
 
 using System;
 using System.Collections.Generic;
@@ -44,6 +45,7 @@ namespace DevExpress.XtraLayout
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
+            AddCaptions(Root);
             Form form = Parent as Form;
             if (Dock != DockStyle.Fill || form == null || Controls.Count == 0)
             {
@@ -52,6 +54,26 @@ namespace DevExpress.XtraLayout
             int right = Controls.Cast<Control>().Max(control => control.Right) + Padding.Right + 12;
             int bottom = Controls.Cast<Control>().Max(control => control.Bottom) + Padding.Bottom + 12;
             form.ClientSize = new Size(Math.Max(form.ClientSize.Width, right), Math.Max(form.ClientSize.Height, bottom));
+        }
+
+        /// <summary>
+        /// Adds the caption of each control item under the given item, through its groups, as a
+        /// label of the caption's width just left of the item's control.
+        /// </summary>
+        private void AddCaptions(BaseLayoutItem item)
+        {
+            LayoutControlItem controlItem = item as LayoutControlItem;
+            if (controlItem != null && controlItem.Control != null && controlItem.TextVisible && !string.IsNullOrEmpty(controlItem.Text))
+            {
+                Control control = controlItem.Control;
+                int width = controlItem.TextSize.Width + 4;
+                Controls.Add(new Label { Text = controlItem.Text, Bounds = new Rectangle(control.Left - width, control.Top, width, control.Height), TextAlign = ContentAlignment.MiddleLeft });
+            }
+            IEnumerable<BaseLayoutItem> children = (item as LayoutControlGroup)?.Items ?? (item as TabbedControlGroup)?.TabPages ?? Enumerable.Empty<BaseLayoutItem>();
+            foreach (BaseLayoutItem child in children)
+            {
+                AddCaptions(child);
+            }
         }
     }
 
