@@ -231,34 +231,63 @@ namespace GeostatisticalServices.Interpolation
         }
 
         /// <summary>
-        /// [gamma 1; 1 0].
+        /// The structure between two points at the given distance: the variogram.
         /// </summary>
-        protected virtual Matrix<double> BuildMatrix(int[] neighbours)
+        protected virtual double Structure(double distance)
+        {
+            return model.Variogram(distance);
+        }
+
+        /// <summary>
+        /// The drift functions at (x, y), one constraint on the weights each: here 1, so the
+        /// weights sum to 1.
+        /// </summary>
+        protected virtual double[] Drift(double x, double y)
+        {
+            return new double[] { 1 };
+        }
+
+        /// <summary>
+        /// [S F; F' 0], S the structure between the points and F their drift.
+        /// </summary>
+        private Matrix<double> BuildMatrix(int[] neighbours)
         {
             int count = neighbours.Length;
-            Matrix<double> matrix = Matrix<double>.Build.Dense(count + 1, count + 1);
+            double[][] drifts = neighbours.Select(index => Drift(points[index].X, points[index].Y)).ToArray();
+            int size = count + drifts[0].Length;
+            Matrix<double> matrix = Matrix<double>.Build.Dense(size, size);
             for (int i = 0; i < count; i++)
             {
                 Kpoint point = points[neighbours[i]];
                 for (int j = 0; j < count; j++)
                 {
-                    matrix[i, j] = model.Variogram(Distance(neighbours[j], point.X, point.Y));
+                    matrix[i, j] = Structure(Distance(neighbours[j], point.X, point.Y));
                 }
-                matrix[i, count] = 1;
-                matrix[count, i] = 1;
+                for (int k = 0; k < drifts[i].Length; k++)
+                {
+                    matrix[i, count + k] = drifts[i][k];
+                    matrix[count + k, i] = drifts[i][k];
+                }
             }
             return matrix;
         }
 
-        protected virtual Vector<double> BuildRightHandSide(int[] neighbours, double x, double y)
+        /// <summary>
+        /// [s; f], s the structure between the points and (x, y) and f its drift.
+        /// </summary>
+        private Vector<double> BuildRightHandSide(int[] neighbours, double x, double y)
         {
             int count = neighbours.Length;
-            Vector<double> vector = Vector<double>.Build.Dense(count + 1);
+            double[] drift = Drift(x, y);
+            Vector<double> vector = Vector<double>.Build.Dense(count + drift.Length);
             for (int i = 0; i < count; i++)
             {
-                vector[i] = model.Variogram(Distance(neighbours[i], x, y));
+                vector[i] = Structure(Distance(neighbours[i], x, y));
             }
-            vector[count] = 1;
+            for (int k = 0; k < drift.Length; k++)
+            {
+                vector[count + k] = drift[k];
+            }
             return vector;
         }
 
@@ -295,34 +324,20 @@ namespace GeostatisticalServices.Interpolation
             mean = points.Count > 0 ? points.Average(point => point.W) : double.NaN;
         }
 
-        private double Covariance(double distance)
+        /// <summary>
+        /// The covariance C(h) = C0 + C1 - gamma(h).
+        /// </summary>
+        protected override double Structure(double distance)
         {
             return model.C0 + model.C1 - model.Variogram(distance);
         }
 
-        protected override Matrix<double> BuildMatrix(int[] neighbours)
+        /// <summary>
+        /// No drift: the weights are free.
+        /// </summary>
+        protected override double[] Drift(double x, double y)
         {
-            int count = neighbours.Length;
-            Matrix<double> matrix = Matrix<double>.Build.Dense(count, count);
-            for (int i = 0; i < count; i++)
-            {
-                Kpoint point = points[neighbours[i]];
-                for (int j = 0; j < count; j++)
-                {
-                    matrix[i, j] = Covariance(Distance(neighbours[j], point.X, point.Y));
-                }
-            }
-            return matrix;
-        }
-
-        protected override Vector<double> BuildRightHandSide(int[] neighbours, double x, double y)
-        {
-            Vector<double> vector = Vector<double>.Build.Dense(neighbours.Length);
-            for (int i = 0; i < neighbours.Length; i++)
-            {
-                vector[i] = Covariance(Distance(neighbours[i], x, y));
-            }
-            return vector;
+            return new double[0];
         }
 
         protected override double Estimate(int[] neighbours, Vector<double> solution)
@@ -369,43 +384,11 @@ namespace GeostatisticalServices.Interpolation
         }
 
         /// <summary>
-        /// [gamma F; F' 0] with F = [1, x, y].
+        /// F = [1, x, y] in the centred, scaled coordinates.
         /// </summary>
-        protected override Matrix<double> BuildMatrix(int[] neighbours)
+        protected override double[] Drift(double x, double y)
         {
-            int count = neighbours.Length;
-            Matrix<double> matrix = Matrix<double>.Build.Dense(count + 3, count + 3);
-            for (int i = 0; i < count; i++)
-            {
-                Kpoint point = points[neighbours[i]];
-                for (int j = 0; j < count; j++)
-                {
-                    matrix[i, j] = model.Variogram(Distance(neighbours[j], point.X, point.Y));
-                }
-                double driftX = (point.X - centreX) / scale;
-                double driftY = (point.Y - centreY) / scale;
-                matrix[i, count] = 1;
-                matrix[i, count + 1] = driftX;
-                matrix[i, count + 2] = driftY;
-                matrix[count, i] = 1;
-                matrix[count + 1, i] = driftX;
-                matrix[count + 2, i] = driftY;
-            }
-            return matrix;
-        }
-
-        protected override Vector<double> BuildRightHandSide(int[] neighbours, double x, double y)
-        {
-            int count = neighbours.Length;
-            Vector<double> vector = Vector<double>.Build.Dense(count + 3);
-            for (int i = 0; i < count; i++)
-            {
-                vector[i] = model.Variogram(Distance(neighbours[i], x, y));
-            }
-            vector[count] = 1;
-            vector[count + 1] = (x - centreX) / scale;
-            vector[count + 2] = (y - centreY) / scale;
-            return vector;
+            return new double[] { 1, (x - centreX) / scale, (y - centreY) / scale };
         }
     }
 }
