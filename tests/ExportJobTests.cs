@@ -37,7 +37,7 @@ namespace GenSurface.Tests
 
         /// <summary>
         /// Switches the dialog to the custom range and types the steps and, when given, Xmin key
-        /// by key over the selected old value.
+        /// by key over the selected old value, then leaves the field.
         /// </summary>
         private static void TypeCustomRange(CfgModelExportForm form, string step, string xmin = null)
         {
@@ -47,12 +47,19 @@ namespace GenSurface.Tests
             Dialog.Field<TextEdit>(form, "textEdit_Ystep").Text = step;
             if (xmin != null)
             {
-                TextEdit field = Dialog.Field<TextEdit>(form, "spinEdit_Xmin");
-                field.Text = xmin.Substring(0, 1);
-                foreach (char key in xmin.Substring(1))
-                {
-                    field.Text += key;
-                }
+                TypeKeyByKey(form, "spinEdit_Xmin", xmin);
+                Dialog.Field<TextEdit>(form, "spinEdit_Xmax").Focus();
+            }
+        }
+
+        private static void TypeKeyByKey(CfgModelExportForm form, string fieldName, string text)
+        {
+            TextEdit field = Dialog.Field<TextEdit>(form, fieldName);
+            field.Focus();
+            field.Text = text.Substring(0, 1);
+            foreach (char key in text.Substring(1))
+            {
+                field.Text += key;
             }
         }
 
@@ -287,6 +294,27 @@ namespace GenSurface.Tests
             Assert.Equal(new double[] { 2400, 4700, 2400, 4000 }, Numbers(File.ReadLines(top).ElementAt(2)).Take(4));
             // The range lies inside the bar's nodes and no polygon masks it: no null node.
             Assert.DoesNotContain(NullValue, Values(top, 6));
+        }
+
+        [Fact]
+        public void CustomRangeKeepsATypedBoundAndPutsBackAnEmptyOrZeroStep()
+        {
+            TGSProject project = Sample.Open();
+            using (CfgModelExportForm form = new CfgModelExportForm(ModelProperty(project, Sample.Bar), project))
+            {
+                TypeCustomRange(form, "10");
+                TypeKeyByKey(form, "spinEdit_Ymin", "2750");
+                Dialog.Field<TextEdit>(form, "spinEdit_Ymax").Focus();
+                string[] fields = { "spinEdit_Ymin", "textEdit_height", "textEdit_Ynums" };
+                Assert.Equal(new double[] { 2750, 1350, 135 }, fields.Select(name => Convert.ToDouble(Dialog.Field<TextEdit>(form, name).EditValue)));
+
+                TextEdit step = Dialog.Field<TextEdit>(form, "textEdit_Xstep");
+                foreach (string typed in new[] { "", "0" })
+                {
+                    step.Text = typed;
+                    Assert.Equal(10.0, Convert.ToDouble(step.EditValue));
+                }
+            }
         }
 
         [Fact]

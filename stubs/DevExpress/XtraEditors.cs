@@ -82,7 +82,7 @@ namespace DevExpress.XtraEditors
                     return;
                 }
                 acceptedText = Text;
-                ChangeEditValue(Text);
+                TextTyped();
             }
             base.OnTextChanged(e);
         }
@@ -99,7 +99,15 @@ namespace DevExpress.XtraEditors
             SelectionStart = Math.Max(0, Math.Min(caret, text.Length));
         }
 
-        private void ChangeEditValue(object value)
+        /// <summary>
+        /// Typed text becomes the EditValue at once.
+        /// </summary>
+        protected virtual void TextTyped()
+        {
+            ChangeEditValue(Text);
+        }
+
+        protected void ChangeEditValue(object value)
         {
             if (Equals(editValue, value))
                 return;
@@ -119,8 +127,8 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A text edit whose Value is its EditValue as a decimal (0 when it is not a number). The
-    /// spin buttons are not drawn.
+    /// A text edit whose Value is its EditValue as a decimal (0 when it is not a number). Typed
+    /// text becomes the EditValue once, when the field is left. The spin buttons are not drawn.
     /// </summary>
     public class SpinEdit : TextEdit
     {
@@ -150,6 +158,17 @@ namespace DevExpress.XtraEditors
                     return 0m;
                 }
             }
+        }
+
+        protected override void TextTyped()
+        {
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            if (Text != Convert.ToString(EditValue))
+                ChangeEditValue(Text);
+            base.OnLeave(e);
         }
     }
 

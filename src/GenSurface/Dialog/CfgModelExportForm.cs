@@ -535,7 +535,6 @@ namespace GenSurface.Dialog
 
         void TextEdit_Ystep_EditValueChanged(object sender, EventArgs e)
         {
-            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Non-numeric or non-positive steps are rejected and the previous step is restored.
@@ -552,6 +551,7 @@ namespace GenSurface.Dialog
             // refresh loop on an equal value.
             if (temp != tmpParam.dIncYValue)
             {
+                InitDataFormCtrl();
                 tmpParam.dIncYValue = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -559,7 +559,6 @@ namespace GenSurface.Dialog
         }
         void TextEdit_Xstep_EditValueChanged(object sender, EventArgs e)
         {
-            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             if (!Double.TryParse(this.textEdit_Xstep.EditValue.ToString(), out temp) || temp <= 0)
@@ -572,6 +571,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.dIncXValue)
             {
+                InitDataFormCtrl();
                 tmpParam.dIncXValue = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -580,7 +580,6 @@ namespace GenSurface.Dialog
 
         void SpinEdit_Ymax_EditValueChanged(object sender, EventArgs e)
         {
-            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Ymax must stay strictly above Ymin. Otherwise the previous value is put back and the
@@ -595,6 +594,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.maxy)
             {
+                InitDataFormCtrl();
                 tmpParam.maxy = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -603,7 +603,6 @@ namespace GenSurface.Dialog
 
         void SpinEdit_Ymin_EditValueChanged(object sender, EventArgs e)
         {
-            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Ymin must stay strictly below Ymax, so the height never becomes zero or negative
@@ -618,6 +617,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.miny)
             {
+                InitDataFormCtrl();
                 tmpParam.miny = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -626,7 +626,6 @@ namespace GenSurface.Dialog
 
         void SpinEdit_Xmax_EditValueChanged(object sender, EventArgs e)
         {
-            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Xmax must stay strictly above Xmin. A rejected entry restores the prior Xmax without
@@ -641,6 +640,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.maxx)
             {
+                InitDataFormCtrl();
                 tmpParam.maxx = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -649,7 +649,6 @@ namespace GenSurface.Dialog
 
         void SpinEdit_Xmin_EditValueChanged(object sender, EventArgs e)
         {
-            InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             Double temp = 0;
             // Xmin must stay strictly below Xmax, so the width never becomes zero or negative
@@ -664,6 +663,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.minx)
             {
+                InitDataFormCtrl();
                 tmpParam.minx = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
