@@ -37,7 +37,7 @@ namespace GenSurface.Tests
 
         /// <summary>
         /// Switches the dialog to the custom range and types the steps and, when given, Xmin key
-        /// by key over the selected old value, then leaves the field.
+        /// by key over the selected old value.
         /// </summary>
         private static void TypeCustomRange(CfgModelExportForm form, string step, string xmin = null)
         {
@@ -48,10 +48,12 @@ namespace GenSurface.Tests
             if (xmin != null)
             {
                 TypeKeyByKey(form, "spinEdit_Xmin", xmin);
-                Dialog.Field<TextEdit>(form, "spinEdit_Xmax").Focus();
             }
         }
 
+        /// <summary>
+        /// Types the text into the field key by key, then tabs on as a user leaves the field.
+        /// </summary>
         private static void TypeKeyByKey(CfgModelExportForm form, string fieldName, string text)
         {
             TextEdit field = Dialog.Field<TextEdit>(form, fieldName);
@@ -61,6 +63,7 @@ namespace GenSurface.Tests
             {
                 field.Text += key;
             }
+            form.SelectNextControl(field, true, true, true, true);
         }
 
         /// <summary>
@@ -304,7 +307,6 @@ namespace GenSurface.Tests
             {
                 TypeCustomRange(form, "10");
                 TypeKeyByKey(form, "spinEdit_Ymin", "2750");
-                Dialog.Field<TextEdit>(form, "spinEdit_Ymax").Focus();
                 string[] fields = { "spinEdit_Ymin", "textEdit_height", "textEdit_Ynums" };
                 Assert.Equal(new double[] { 2750, 1350, 135 }, fields.Select(name => Convert.ToDouble(Dialog.Field<TextEdit>(form, name).EditValue)));
 
