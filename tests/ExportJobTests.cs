@@ -232,6 +232,9 @@ namespace GenSurface.Tests
             Assert.Empty(Export(project, ModelProperty(project, Sample.Bar), folder, "bar", 3));
 
             string[] lines = File.ReadAllLines(Path.Combine(folder, "bar.fab"));
+            // A second export to the same file replaces it.
+            Assert.Empty(Export(project, ModelProperty(project, Sample.Bar), folder, "bar", 3));
+            Assert.Equal(lines, File.ReadAllLines(Path.Combine(folder, "bar.fab")));
             // Top and bottom: 4 x 3 cells of two triangles each.
             Assert.Contains("    No_Fractures = 48", lines);
             Assert.Contains("    No_Nodes = 144", lines);
@@ -300,7 +303,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void CustomRangeKeepsATypedBoundAndPutsBackAnEmptyOrZeroStep()
+        public void CustomRangeKeepsATypedBoundPutsBackAnInvalidOneAndShrinksToOneStepAtMost()
         {
             TGSProject project = Sample.Open();
             using (CfgModelExportForm form = new CfgModelExportForm(ModelProperty(project, Sample.Bar), project))
@@ -309,13 +312,27 @@ namespace GenSurface.Tests
                 TypeKeyByKey(form, "spinEdit_Ymin", "2750");
                 string[] fields = { "spinEdit_Ymin", "textEdit_height", "textEdit_Ynums" };
                 Assert.Equal(new double[] { 2750, 1350, 135 }, fields.Select(name => Convert.ToDouble(Dialog.Field<TextEdit>(form, name).EditValue)));
+                // Y min above Y max is put back.
+                TypeKeyByKey(form, "spinEdit_Ymin", "6000");
+                Assert.Equal(new double[] { 2750, 1350, 135 }, fields.Select(name => Convert.ToDouble(Dialog.Field<TextEdit>(form, name).EditValue)));
 
+                // A new X step refits the X count; an empty or zero step is put back.
                 TextEdit step = Dialog.Field<TextEdit>(form, "textEdit_Xstep");
+                step.Text = "20";
+                Assert.Equal(120.0, Convert.ToDouble(Dialog.Field<TextEdit>(form, "textEdit_Xnums").EditValue));
                 foreach (string typed in new[] { "", "0" })
                 {
                     step.Text = typed;
-                    Assert.Equal(10.0, Convert.ToDouble(step.EditValue));
+                    Assert.Equal(20.0, Convert.ToDouble(step.EditValue));
                 }
+
+                // Step 1000 snaps the bar to 2000..5000 both ways; the first Shrink leaves one
+                // step, the second keeps it.
+                TypeCustomRange(form, "1000");
+                Dialog.Click(form, "btnShrink");
+                Dialog.Click(form, "btnShrink");
+                string[] range = { "spinEdit_Xmin", "spinEdit_Xmax", "spinEdit_Ymin", "spinEdit_Ymax", "textEdit_Xnums", "textEdit_Ynums" };
+                Assert.Equal(new double[] { 3000, 4000, 3000, 4000, 1, 1 }, range.Select(name => Convert.ToDouble(Dialog.Field<TextEdit>(form, name).EditValue)));
             }
         }
 
@@ -386,6 +403,32 @@ namespace GenSurface.Tests
             // One line a column, each from the top row down.
             Assert.Equal(new[] { new double[] { 4, 1 }, new[] { NullValue, 2 }, new double[] { 6, 3 } },
                 lines.Skip(6).Select(line => Numbers("x " + line)));
+        }
+
+        [Fact]
+        public void GridWritersReplaceTheFileAndStartEachColumnOnANewLine()
+        {
+            // 2 columns x 5 rows: each column fills exactly one line of five values.
+            PlaneData3d plane = new PlaneData3d { RowCount = 4, ColCount = 1 };
+            for (int row = 0; row < 5; row++)
+            {
+                plane.XList.Add(new double[] { 0, 10 });
+                plane.YList.Add(new double[] { row * 10, row * 10 });
+                plane.ZList.Add(new double[] { row + 1, row + 11 });
+            }
+            string folder = Sample.Open().getProjectPath();
+            Action<PlaneData3d, string>[] writers = { LayerDataWriteRead.WriteDataCps3, LayerDataWriteRead.WriteDataZmap };
+            int[] headerLines = { 6, 11 };
+
+            for (int i = 0; i < writers.Length; i++)
+            {
+                string file = Path.Combine(folder, "five" + i + ".grd");
+                writers[i](plane, file);
+                writers[i](plane, file);
+
+                Assert.Equal(new[] { new double[] { 5, 4, 3, 2, 1 }, new double[] { 15, 14, 13, 12, 11 } },
+                    File.ReadLines(file).Skip(headerLines[i]).Select(line => Numbers("x " + line)));
+            }
         }
 
         [Fact]

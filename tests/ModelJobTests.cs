@@ -193,6 +193,9 @@ namespace GenSurface.Tests
                     .UpdateCustomDiara(new List<CommonCfgModelData> { bar }, UnitFolder(project), MarkerFolder(project), "T1", "T2", "Levee"));
                 Assert.Equal(new[] { "没有满足条件的井点，不能升级模型！" }, boxes.Texts);
             }
+            // Wells but no model: nothing to generate.
+            Assert.Empty(new CfgModelGenerate(river, project, true)
+                .UpdateCustomDiara(new List<CommonCfgModelData>(), UnitFolder(project), MarkerFolder(project), "T1", "T2", "Bar"));
 
             // An outline with no well inside: with tips the bar is refused, without them it is made from the outline alone.
             bar.Lineinfo.Pts.Clear();

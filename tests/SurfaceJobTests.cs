@@ -143,9 +143,9 @@ namespace GenSurface.Tests
 
         /// <summary>
         /// Corrects the stored surface in the settings dialog: the surface as input, the given
-        /// node as correction input, then Apply. Returns the added surfaces.
+        /// node as correction input, then Apply, after the given steps. Returns the added surfaces.
         /// </summary>
-        private static List<string> CorrectInDialog(TGSProject project, string stored, TreeListNode adjustInput)
+        private static List<string> CorrectInDialog(TGSProject project, string stored, TreeListNode adjustInput, Action<GenSurfaceSettingForm> beforeApply = null)
         {
             List<string> added = Sample.AnswerEvents(Sample.Node(stored, (int)TGSModuleName.TgsSurfGridNode_Name, "stored"), adjustInput);
             using (GenSurfaceSettingForm form = new GenSurfaceSettingForm(project))
@@ -153,6 +153,7 @@ namespace GenSurface.Tests
                 Dialog.Click(form, "inputBtn");
                 form.updateTabControl(2);
                 Dialog.Click(form, "btn_inputAdjust");
+                beforeApply?.Invoke(form);
                 Dialog.Click(form, "btnApply");
             }
             return added;
@@ -163,9 +164,23 @@ namespace GenSurface.Tests
         {
             TGSProject project = Sample.Open();
             string stored = StoreSurface(project, new GenSurfProjectWrapper(project).GetProperty(PropertyType.PointDataProperty, Sample.PointSet), true);
-            List<string> added = CorrectInDialog(project, stored, Sample.Node(Sample.MarkerT2, (int)TGSModuleName.TgsAreaSeisNode_Name, "T2"));
+            string property = null;
+            List<string> added = CorrectInDialog(project, stored, Sample.Node(Sample.MarkerT2, (int)TGSModuleName.TgsAreaSeisNode_Name, "T2"), form =>
+            {
+                // An empty effect radius is refused with a message; the typed property is taken.
+                Dialog.Field<TextEdit>(form, "textedit_effectRadius").Text = "";
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    Dialog.Click(form, "btnApply");
+                    Assert.Equal(new[] { "有效半径数据非法" }, boxes.Texts);
+                }
+                Dialog.Field<TextEdit>(form, "textedit_effectRadius").Text = "100";
+                Dialog.Field<ComboBoxEdit>(form, "combox_adjustModelProp").Text = "Z";
+                form.Disposed += (sender, e) => property = Dialog.Field<KrigingAdjustModelPara>(form, "m_modelAdjustPara").m_property;
+            });
 
             Assert.Single(added);
+            Assert.Equal("Z", property);
             // Wells on nodes the polygon masks stay masked; the others are matched.
             List<WellLocationBasic> tops = Tops(project, Sample.MarkerT2);
             Assert.Contains(tops, well => double.IsNaN(ValueAt(project, stored, well.x, well.y)));

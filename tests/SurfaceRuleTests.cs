@@ -119,7 +119,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void ScanRange_WidensASpanBelowOneStepToOneStep()
+        public void ScanRange_WidensASpanBelowOneStepToOneStepAndIsNullWithoutPoints()
         {
             TGSProject project = Sample.Open();
             int result;
@@ -133,6 +133,7 @@ namespace GenSurface.Tests
 
             Assert.Equal(new double[] { 1200, 1250, 1000, 3000 }, new[] { narrow.Minx, narrow.Maxx, narrow.Miny, narrow.Maxy });
             Assert.Equal(new double[] { 1200, 1250, 2300, 2400 }, new[] { single.Minx, single.Maxx, single.Miny, single.Maxy });
+            Assert.Null(wrapper.ScanPointsRange(new PointDataProperty { Guid = "none" }, 50, 50));
         }
 
         [Fact]

@@ -331,6 +331,10 @@ namespace GenSurface
             // The grid, its extent and its contour settings are all loaded from the stored
             // surface. The correction then reuses that exact grid rather than refitting one.
             LayerDataWriteRead.readGridDatas(strSurfPath, ref gridDatas, ref regenParameter);
+            if (gridDatas == null)
+            {
+                return false;
+            }
             adjustParameter.m_gridPara = regenParameter.m_range;
             adjustParameter.m_contourPara = regenParameter.m_contourParameter;
 
@@ -386,6 +390,10 @@ namespace GenSurface
             Kpoint[,] gridDatas = null;
             GenSurfAlgoParam.KrigingAlgoPara regenParameter = new GenSurfAlgoParam.KrigingAlgoPara();
             LayerDataWriteRead.readGridDatas(strSurfPath, ref gridDatas, ref regenParameter);
+            if (gridDatas == null)
+            {
+                return false;
+            }
             adjustParameter.m_gridPara = regenParameter.m_range;
             adjustParameter.m_contourPara = regenParameter.m_contourParameter;
 
@@ -414,8 +422,8 @@ namespace GenSurface
         /// <summary>
         /// Copies the corrected grid into gridDatas, indexed [column, row]. Nodes that are invalid
         /// or outside every correction polygon become NaN, and the contour range is recomputed from
-        /// the nodes that remain. An existing gridDatas is reused as is, so its dimensions must
-        /// match surfaceGrid.
+        /// the nodes that remain, if any. An existing gridDatas is reused as is, so its dimensions
+        /// must match surfaceGrid.
         /// </summary>
         private bool ConvertSurfaceGridToKpointList(ref Kpoint[,] gridDatas, SurfaceGrid surfaceGrid, ref GenSurfAlgoParam.KrigingAdjustModelPara adjustParameter
             )
@@ -479,8 +487,12 @@ namespace GenSurface
                     dMax = dMax < surfaceGrid[i, j].W ? surfaceGrid[i, j].W : dMax;
                 }
             }
-            adjustParameter.m_contourPara.StarValue = dMin;
-            adjustParameter.m_contourPara.EndValue = dMax;
+            // With no node left the stored surface's contour range is kept.
+            if (dMin <= dMax)
+            {
+                adjustParameter.m_contourPara.StarValue = dMin;
+                adjustParameter.m_contourPara.EndValue = dMax;
+            }
 
             return true;
         }

@@ -331,7 +331,7 @@ namespace GenSurfaceForm
             m_modelAdjustPara.m_gridPara = surfaceClcParam.m_range;
             m_modelAdjustPara.m_krigingType = (GenSurfAlgoParam.KrigingType)this.combox_KType.SelectedIndex;
             m_modelAdjustPara.m_input = Convert.ToString(textEdit_adjust.EditValue);
-            m_modelAdjustPara.m_property = combox_adjustModelProp.SelectedText;
+            m_modelAdjustPara.m_property = Convert.ToString(combox_adjustModelProp.EditValue);
             m_modelAdjustPara.m_adjustArea = (GenSurfAlgoParam.AdjustArea)radioGroup_adjustArea.SelectedIndex;
             m_modelAdjustPara.m_clacFunc = (GenSurfAlgoParam.CalcFunc)comboBoxEdit_calcFunc.SelectedIndex;
             // The weight list maps index 0, 1 and 2 to distance powers. Any other index, including
@@ -352,7 +352,13 @@ namespace GenSurfaceForm
                     break;
             }
             m_modelAdjustPara.b_isEffectRadius = this.checkEdit_isEffectRadius.Checked;
-            m_modelAdjustPara.m_effectRadius = Convert.ToDouble(textedit_effectRadius.EditValue);
+            double dRadius = 0;
+            if (!double.TryParse(Convert.ToString(textedit_effectRadius.EditValue), out dRadius))
+            {
+                XtraMessageBox.Show("有效半径数据非法", "提示");
+                return false;
+            }
+            m_modelAdjustPara.m_effectRadius = dRadius;
             if (adjustType == GenSurfAlgoParam.GenSurfaceType.WellTopType)
                 return _genSurfaceAlgo.GenAdjustSurface(m_modelAdjustPara, m_reviseLayerProp, m_refSufProperty, AdjustSurfaceName());
             else if (adjustType == GenSurfAlgoParam.GenSurfaceType.PointsType)

@@ -143,8 +143,12 @@ namespace ProjectWrapper
         /// <returns></returns>
         public string GetSurfacePath(string guid)
         {
-            // This throws when no surface matches, because GetSurfaceData returns null.
+            // Null when no surface matches.
             var se = GetSurfaceData(guid);
+            if (se == null)
+            {
+                return null;
+            }
             return _project.getProjectPath() + "/" + se.FilePath;
         }
 
@@ -223,14 +227,18 @@ namespace ProjectWrapper
         /// <param name="yInterval"></param>
         private void ReviseWellPointRange(ref WorkspaceRange range, double xInterval, double yInterval)
         {
+            // GetCurrentLayerRange gives null for an empty well list; that null is returned as is.
+            if (range == null)
+            {
+                return;
+            }
             // When all points share nearly the same X (span below one grid step), the range is
             // snapped to the grid line at or below Minx and widened to exactly one step. For
             // example, Minx 1234 and Maxx 1240 with step 50 become 1200 to 1250. Without this the
             // grid would have zero width.
             if (System.Math.Abs(range.Maxx - range.Minx) < xInterval)
             {
-                // The interval must be non-zero, or the division gives infinity or NaN. A null
-                // range throws here, and GetCurrentLayerRange returns null for an empty well list.
+                // The interval must be non-zero, or the division gives infinity or NaN.
                 range.Minx = System.Math.Floor(range.Minx / xInterval) * xInterval;
                 range.Maxx = range.Minx + xInterval;
             }
@@ -262,10 +270,10 @@ namespace ProjectWrapper
                     MarkData mk = new MarkData(wellMarkerData);
                     if (mk.Name == prop.ShowName)
                     {
-                        // Markers whose X and Y are both below EPSILON (1 unit) are treated as
-                        // having no position and are skipped, so points at or near the origin are
-                        // never returned.
-                        if (mk.X < EPSILON && mk.Y < EPSILON)
+                        // Markers whose X and Y both lie within EPSILON (1 unit) of zero are treated
+                        // as having no position and are skipped, so points at or near the origin
+                        // are never returned.
+                        if (System.Math.Abs(mk.X) < EPSILON && System.Math.Abs(mk.Y) < EPSILON)
                         {
                             continue;
                         }
@@ -665,7 +673,7 @@ namespace ProjectWrapper
 
         public WorkspaceRange GetCurrentLayerRange(List<WellLocationBasic> wells)
         {
-            // Returns null for an empty input, and ReviseWellPointRange then throws on it.
+            // Returns null for an empty input; the scans then return that null.
             if (wells == null || wells.Count < 1)
             {
                 return null;

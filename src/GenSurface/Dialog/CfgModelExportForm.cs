@@ -240,10 +240,12 @@ namespace GenSurface.Dialog
         /// <param name="e"></param>
         void btnFileSelect_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog sfd = new FolderBrowserDialog();
-            if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (FolderBrowserDialog sfd = new FolderBrowserDialog())
             {
-                this.textEdit_FilePath.Text = sfd.SelectedPath;
+                if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    this.textEdit_FilePath.Text = sfd.SelectedPath;
+                }
             }
         }
 
@@ -443,12 +445,18 @@ namespace GenSurface.Dialog
         {
             InitDataFormCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
-            // Shrinking moves each edge inward by one step. Nothing here stops min from passing
-            // max when the range is narrower than two steps.
-            tmpParam.minx += tmpParam.dIncXValue;
-            tmpParam.maxx -= tmpParam.dIncXValue;
-            tmpParam.miny += tmpParam.dIncYValue;
-            tmpParam.maxy -= tmpParam.dIncYValue;
+            // Shrinking moves each edge inward by one step. A direction no wider than two steps
+            // is left as it is, so at least one cell remains and min never passes max.
+            if (tmpParam.maxx - tmpParam.minx > 2 * tmpParam.dIncXValue)
+            {
+                tmpParam.minx += tmpParam.dIncXValue;
+                tmpParam.maxx -= tmpParam.dIncXValue;
+            }
+            if (tmpParam.maxy - tmpParam.miny > 2 * tmpParam.dIncYValue)
+            {
+                tmpParam.miny += tmpParam.dIncYValue;
+                tmpParam.maxy -= tmpParam.dIncYValue;
+            }
             _exportParam._rangeParam = calcParam(tmpParam);
             RefreshUIRangeParam(_exportParam._rangeParam);
         }

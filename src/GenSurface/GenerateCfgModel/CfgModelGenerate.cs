@@ -44,17 +44,16 @@ namespace GenSurface.GenerateCfgModel
             }
             TGS.ModuleInterface.UI.FrameEnvironment.UIFrame.ReportProgressInfo(10, "", "");
             int dataCount = cfgDataList.Count;
-            // Integer division: with 3 models each step is 33, and with an empty list this throws
-            // DivideByZeroException.
-            int progress = 100 / dataCount; 
+            // Integer division: with 3 models each step is 33. An empty list generates nothing and
+            // returns an empty list.
+            int progress = 100 / Math.Max(dataCount, 1); 
             GenSurfaceAlgo genTool = new GenSurfaceAlgo();
             for (int i = 0; i < dataCount; i++)
             {
                 CommonCfgModelData resultData = GenCustomDiara(cfgDataList[i], LocsOriginal, code);
                 resultList.Add(resultData);
-                // Reports progress*i before increment, so the last model reports (n-1)*step and
-                // never 100.
-                TGS.ModuleInterface.UI.FrameEnvironment.UIFrame.ReportProgressInfo(progress * i, "", "");
+                // Reports the steps done so far, so the last model reports n*step.
+                TGS.ModuleInterface.UI.FrameEnvironment.UIFrame.ReportProgressInfo(progress * (i + 1), "", "");
             }
             TGS.ModuleInterface.UI.FrameEnvironment.UIFrame.EndProgress("");
             return resultList;

@@ -25,9 +25,8 @@ namespace GenSurface.SurfaceIO
         #region 写cfg数据
         public static bool WriterFile(CommonCfgModelData modelData, string filePath, ConfigModelType type)
         {
-            // The writer appends, so writing to an existing path adds a second full set of blocks
-            // after the old content.
-            StreamWriter sw = new StreamWriter(filePath, true, System.Text.Encoding.Default);
+            // An existing file at the path is replaced.
+            StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Default);
 
             List<PlaneData3d> listPlane = new List<PlaneData3d>();
             int iTopoSum = 0;
@@ -166,13 +165,13 @@ namespace GenSurface.SurfaceIO
                         // 获取每个点的坐标值
                         pCoor[iPointOffset] = GetCoor(listX, listY, listZ, iPointIndex);
 
-                        sw.WriteLine(string.Format("{0}{1}{2}{3}{4}{5}{6}{7}", s_strSplit, iPointOffset + 1, s_strSplit, pCoor[iPointOffset][0], s_strSplit, pCoor[iPointOffset][1], s_strSplit, pCoor[iPointOffset][2]));
+                        sw.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{5}{6}{7}", s_strSplit, iPointOffset + 1, s_strSplit, pCoor[iPointOffset][0], s_strSplit, pCoor[iPointOffset][1], s_strSplit, pCoor[iPointOffset][2]));
                     }
 
                     // Normal of the triangle as listed; reversing the vertex order flips its sign.
                     double[] unitNormal = CalcUnitNormal(pCoor[0], pCoor[1], pCoor[2]);
                     // The line starts with the compressibility value 0, then the unit normal.
-                    sw.WriteLine(string.Format("{0}{1}{2}{3}{4}{5}{6}{7}", s_strSplit, iCompressibility, s_strSplit, unitNormal[0], s_strSplit, unitNormal[1], s_strSplit, unitNormal[2]));
+                    sw.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}{2}{3}{4}{5}{6}{7}", s_strSplit, iCompressibility, s_strSplit, unitNormal[0], s_strSplit, unitNormal[1], s_strSplit, unitNormal[2]));
                     ++iFractureIndex;
                 }
             }

@@ -88,8 +88,7 @@ namespace GenSurface.SurfaceIO
             {
                 return;
             }          
-            // Invalid input writes nothing and raises no error, so the caller still registers a
-            // file that does not exist.
+            // Invalid input writes nothing and raises no error; the callers then register nothing.
             if (dXmax < dXmin || dYmax < dYmin || dZmax < dZmin)
             {
                 return;
@@ -170,8 +169,13 @@ namespace GenSurface.SurfaceIO
             string layerDataRelativePath = "LayerData\\" + strGuid + ".txt";
             string layerDataFullPath = project.getProjectPath() + layerDataRelativePath;
             // The file must exist before the entity and property are registered and the tree node
-            // event is raised, since the node refers to the guid.
+            // event is raised, since the node refers to the guid. When nothing was written, nothing
+            // is registered.
             writeGridData(data, krigingPara, layerDataFullPath);
+            if (!File.Exists(layerDataFullPath))
+            {
+                return;
+            }
             SaveSurface(project, layerDataRelativePath, strGuid);           
             var property = GenSurfProjectWrapper.GetPropertyInfo(project).AddSurfaceProperty(strGuid, nodeShowName,
               Color.Black.ToArgb(), "", SurfaceLineType.Solid);
@@ -195,7 +199,7 @@ namespace GenSurface.SurfaceIO
         #region 读取数据
         /// <summary>
         /// Reads the layout written by writeGridData; the type, blank value, stored point count and
-        /// face section are read or skipped without being used.
+        /// face section are read or skipped without being used. A truncated file gives a null grid.
         /// </summary>
         public static void readGridDatas(string fileName, ref Kpoint[,] gridData, ref KrigingAlgoPara krigingPara)
         {
@@ -203,8 +207,9 @@ namespace GenSurface.SurfaceIO
             {
                 krigingPara = new KrigingAlgoPara();
             }
-            FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            BinaryReader reader = new BinaryReader(fileStream);
+            // Both are closed when the method leaves, also when the header cannot be read.
+            using FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+            using BinaryReader reader = new BinaryReader(fileStream);
             int type = reader.ReadInt32();
             int blankValue = reader.ReadInt32();
             GridParameter range = new GridParameter();
@@ -247,6 +252,7 @@ namespace GenSurface.SurfaceIO
             catch (EndOfStreamException)
             {
                 XtraMessageBox.Show("数据读取异常！", "提示");
+                gridData = null;
             }
             reader.Close();
             fileStream.Close();
@@ -285,6 +291,10 @@ namespace GenSurface.SurfaceIO
             string layerDataRelativePath = "LayerData\\" + strGuid + ".txt";
             string layerDataFullPath = project.getProjectPath() + layerDataRelativePath;
             writeGridData(data, adjustPara, layerDataFullPath);
+            if (!File.Exists(layerDataFullPath))
+            {
+                return;
+            }
             SaveSurface(project, layerDataRelativePath, strGuid);
             var property = GenSurfProjectWrapper.GetPropertyInfo(project).AddSurfaceProperty(strGuid, nodeShowName,
               Color.Black.ToArgb(), "", SurfaceLineType.Solid);
@@ -295,8 +305,8 @@ namespace GenSurface.SurfaceIO
 
         public static void WriteDataCps3(PlaneData3d layer, string filePath)
         {
-            // Appends to an existing file.
-            StreamWriter sw = new StreamWriter(filePath, true, System.Text.Encoding.Default);
+            // Replaces an existing file; the writer is closed even when the data throws.
+            using StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Default);
 
             var zs = layer.ZList.Where(a => !double.IsNaN(a));
             var zList = layer.ZList.ToList();
@@ -328,9 +338,10 @@ namespace GenSurface.SurfaceIO
             int count = 0;
             for (int i = 0; i < colnow; i++)
             {
-                // Each column is written as lines of up to 5 values; the count % rownow break ends
-                // a line at the column end, so a column never shares a line with the next.
-                for (int k = 0; k <= rownow / outputCount; k++)
+                // Each column is written as lines of up to 5 values, as many lines as the column
+                // needs; the count % rownow break ends a line at the column end, so a column never
+                // shares a line with the next.
+                for (int k = 0; k < (rownow + outputCount - 1) / outputCount; k++)
                 {
                     string str = "";
                     for (int j = 0; j < outputCount; j++)
@@ -384,7 +395,7 @@ namespace GenSurface.SurfaceIO
         #region 落zimap文件
         public static void WriteDataZmap(PlaneData3d layer, string filePath)
         {
-            StreamWriter sw = new StreamWriter(filePath, true, System.Text.Encoding.Default);
+            using StreamWriter sw = new StreamWriter(filePath, false, System.Text.Encoding.Default);
 
             var zs = layer.ZList.Where(a => !double.IsNaN(a));
             var zList = layer.ZList.ToList();
@@ -423,7 +434,7 @@ namespace GenSurface.SurfaceIO
             int count = 0;
             for (int i = 0; i < colnow; i++)
             {
-                for (int k = 0; k <= rownow / outputCount; k++)
+                for (int k = 0; k < (rownow + outputCount - 1) / outputCount; k++)
                 {
                     string str = "";
                     for (int j = 0; j < outputCount; j++)

@@ -174,8 +174,12 @@ namespace GenSurface.SurfaceIO
         private void ExportCustomFileType()
         {
             string strFilePath = GetFilePath(_exportParam._filePath, _exportParam._suffix, "");
-            CfgWriteReadByDefine.WriterCfgFileDefine(_exportParam._modelData
-                , strFilePath, (ConfigModelType)_exportParam._cfgType);
+            // A file that could not be written fails the export.
+            if (!CfgWriteReadByDefine.WriterCfgFileDefine(_exportParam._modelData
+                , strFilePath, (ConfigModelType)_exportParam._cfgType))
+            {
+                throw new IOException(strFilePath);
+            }
         }
 
         protected void ExportFABFile()
