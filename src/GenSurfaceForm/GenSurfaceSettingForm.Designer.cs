@@ -2,8 +2,8 @@ namespace GenSurfaceForm
 {
     partial class GenSurfaceSettingForm
     {
-        // 字段、components 与 Dispose 已在 GenSurfaceSettingForm.cs / GenSurfaceSettingForm.2.cs 中声明。
-        // (The fields, components and Dispose are declared in GenSurfaceSettingForm.cs and GenSurfaceSettingForm.2.cs.)
+        // 字段、components 与 Dispose 已在 GenSurfaceSettingForm.cs / GenSurfaceSettingForm.Handlers.cs 中声明。
+        // (The fields, components and Dispose are declared in GenSurfaceSettingForm.cs and GenSurfaceSettingForm.Handlers.cs.)
 
         #region Windows Form Designer generated code
 

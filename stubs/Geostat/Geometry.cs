@@ -117,7 +117,7 @@ namespace GeostatisticalServices.Service
     }
 }
 
-// GenSurfaceSettingForm.2.cs names WorkspaceRange without importing any GeostatisticalServices
+// GenSurfaceSettingForm.Handlers.cs names WorkspaceRange without importing any GeostatisticalServices
 // namespace; TGS.GeoBaseData is the namespace that every file using it imports.
 namespace TGS.GeoBaseData
 {
