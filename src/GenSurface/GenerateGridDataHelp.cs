@@ -17,7 +17,7 @@ namespace GenSurface
     {
 
         /// <summary>
-        /// Kriging type and model type are switched on their integer values 0 to 2; any other value
+        /// Kriging type and model type are switched on their three values each; any other value
         /// leaves kriging or model null, and the first use of it throws.
         /// </summary>
         public static bool CreateGridDatas(ref Kpoint[,] data, ref GenSurfAlgoParam.KrigingAlgoPara isoLinePara, List<Kpoint> wellData)
@@ -26,15 +26,15 @@ namespace GenSurface
             #region 根据计算参数计算网格数据需要的参数
             // 创建克里金方法
             IKriging kriging = null;
-            switch ((int)isoLinePara.m_krigingType)
+            switch (isoLinePara.m_krigingType)
             {
-                case 0:
+                case KrigingType.Kriging:
                     kriging = new Kriging(wellData);
                     break;
-                case 1:
+                case KrigingType.SimpleKriging:
                     kriging = new SimpleKriging(wellData);
                     break;
-                case 2:
+                case KrigingType.UniversalKriging:
                     kriging = new UniversalKriging(wellData);
                     break;
                 default:
@@ -44,15 +44,15 @@ namespace GenSurface
 
             // 创建模型
             IKrigingModel model = null;
-            switch ((int)isoLinePara.m_krigingModelType)
+            switch (isoLinePara.m_krigingModelType)
             {
-                case 0:
+                case KrigingModelType.ModelGaussian:
                     model = new ModelGaussian();
                     break;
-                case 1:
+                case KrigingModelType.ModelExponential:
                     model = new ModelExponential();
                     break;
-                case 2:
+                case KrigingModelType.ModelSpherical:
                     model = new ModelSpherical();
                     break;
                 default:

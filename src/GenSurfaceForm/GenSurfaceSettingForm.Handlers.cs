@@ -137,9 +137,9 @@ namespace GenSurfaceForm
         public void InitInput(TreeListNode node)
         {
             InitInputParam(node);
-            // A zero input type skips the extent scan. IsCreateSurface still treats that type as
+            // An invalid input type skips the extent scan. IsCreateSurface still treats that type as
             // creation.
-            if(fInputType == 0)
+            if(fInputType == GenSurfAlgoParam.GenSurfaceType.InvalideType)
                 return;
             InitGenSurfaceParam();
         }
@@ -153,7 +153,7 @@ namespace GenSurfaceForm
             // still show an earlier name.
             adjustType = GenSurfAlgoParam.GenSurfaceType.InvalideType;
             int[] SrcID = new int[2] { (int)TGSModuleName.TgsAreaSeisNode_Name, (int)TGSModuleName.PointsDataNode_Name };
-            TreeListNode node = (TreeListNode)EventHelper.Instance.Invoke(13, SrcID);
+            TreeListNode node = (TreeListNode)EventHelper.Instance.Invoke((int)EventDefine.EventMain.SelectedTreeNode, SrcID);
             if (node == null)
                 return;    
             string strGuid = TGS.Controls.Tree.NodeTag.NodeTagData.GetTagGuid(node);
@@ -181,7 +181,7 @@ namespace GenSurfaceForm
         private void bndBtn_Click(Object sender, EventArgs e)
         {
             int[] SrcID = new int[2] { (int)TGSModuleName.TgsAreaSeisNode_Name, (int)TGSModuleName.PolygonAreaNode_Name };
-            TreeListNode node = (TreeListNode)EventHelper.Instance.Invoke(13, SrcID);
+            TreeListNode node = (TreeListNode)EventHelper.Instance.Invoke((int)EventDefine.EventMain.SelectedTreeNode, SrcID);
             if (node == null)
                 return;
             string strGuid = TGS.Controls.Tree.NodeTag.NodeTagData.GetTagGuid(node);
@@ -389,7 +389,7 @@ namespace GenSurfaceForm
             bool bStatus = true;
             bAppOperSeted = true;
             // The mode follows the input type. A grid surface input takes the adjust path; well
-            // tops, points, config units and the zero type take the create path.
+            // tops, points, config units and the invalid type take the create path.
             if (IsCreateSurface())
                 bStatus = GenContourGridPara();
             else
@@ -466,7 +466,7 @@ namespace GenSurfaceForm
             if (fInputType == GenSurfAlgoParam.GenSurfaceType.PointsType ||
                 fInputType == GenSurfAlgoParam.GenSurfaceType.WellTopType ||
                 fInputType == GenSurfAlgoParam.GenSurfaceType.ConfigUnitType ||
-                fInputType == 0)
+                fInputType == GenSurfAlgoParam.GenSurfaceType.InvalideType)
                 return true;
             return false;
         }
@@ -475,7 +475,7 @@ namespace GenSurfaceForm
         private TreeListNode GetFoucsNode()
         {
             int[] SrcID = SoruceIDList();
-            return (TreeListNode)EventHelper.Instance.Invoke(13, SrcID);
+            return (TreeListNode)EventHelper.Instance.Invoke((int)EventDefine.EventMain.SelectedTreeNode, SrcID);
         }
         /// <summary>
         /// 设定接受消息源的ID

@@ -89,7 +89,7 @@ namespace GenSurface.SurfaceIO
             sw.WriteLine(string.Format("{0}No_TessFractures = 0", s_strSplit));
             // Each fracture is a triangle with its own three nodes, so shared vertices are counted
             // once per triangle; 4 triangles give 12 nodes.
-            sw.WriteLine(string.Format("{0}No_Nodes = {1}", s_strSplit, iTopoCount * 3));
+            sw.WriteLine(string.Format("{0}No_Nodes = {1}", s_strSplit, iTopoCount * s_iPointCountPerTopo));
             sw.WriteLine(string.Format("{0}No_RockBlocks = 0", s_strSplit));
             sw.WriteLine(string.Format("{0}No_NodesRockBlock = 0", s_strSplit));
             sw.WriteLine(string.Format("{0}No_Properties = 0", s_strSplit));

@@ -452,7 +452,7 @@ namespace GenSurface.SurfaceIO
 
             long data_pos = bw.BaseStream.Position;
             //偏移数据段&子数据段的空间
-            bw.Seek(12, SeekOrigin.Current);
+            bw.Seek(DATA_SIZE + CHILD_NUM_SIZE, SeekOrigin.Current);
 
             // Only the faces that are present are counted, so the child count ranges from 0 to 3
             // in the order top, side, bottom.
@@ -478,9 +478,9 @@ namespace GenSurface.SurfaceIO
 
             //写入data_size
             bw.Seek((int)data_pos, SeekOrigin.Begin);
-            // After seeking back, Position is the start of the size field. Subtracting 8 makes
-            // data_size count every byte after the size field, including the child count.
-            bw.Write(bw.BaseStream.Length - bw.BaseStream.Position - 8);//data_size
+            // After seeking back, Position is the start of the size field. Subtracting DATA_SIZE
+            // makes data_size count every byte after the size field, including the child count.
+            bw.Write(bw.BaseStream.Length - bw.BaseStream.Position - DATA_SIZE);//data_size
             bw.Write(childCount); //写入子数据段的个数
             // Returning to the end keeps the next object from overwriting this one.
             bw.Seek(0, SeekOrigin.End); //返回到数据文件流的末尾
@@ -507,7 +507,7 @@ namespace GenSurface.SurfaceIO
             //写入data_size
             bw.Seek((int)data_pos, SeekOrigin.Begin);
             // Same convention as above: the size counts the bytes after the 8-byte size field.
-            bw.Write(bw.BaseStream.Length - data_pos - 8);//data_size
+            bw.Write(bw.BaseStream.Length - data_pos - DATA_SIZE);//data_size
             bw.Seek(0, SeekOrigin.End); //返回到数据文件流的末尾
         }
         /// <summary>
