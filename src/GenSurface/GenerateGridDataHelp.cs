@@ -249,8 +249,7 @@ namespace GenSurface
                 {
                     surfdata.XList.Add(surfaceGrid[j, i].X);
                     surfdata.YList.Add(surfaceGrid[j, i].Y);
-                    double temp = surfaceGrid[j, i].W;
-                    surfdata.ZList.Add(temp);
+                    surfdata.ZList.Add(surfaceGrid[j, i].W);
                     //得到非空的最大值，最小值
                     if (!LayerDataOper.IsInvalid_ZValue(surfaceGrid[j, i].W))
                     {

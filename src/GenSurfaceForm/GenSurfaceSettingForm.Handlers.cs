@@ -512,7 +512,7 @@ namespace GenSurfaceForm
             if (nTypeID == (int)TGSModuleName.TgsAreaSeisNode_Name)
             {
                 fInputType = GenSurfAlgoParam.GenSurfaceType.WellTopType;
-                m_layerProp = _projectWrapper.GetProperty(TGS.ModuleInterface.PropertyManager.PropertyType.MarkItemProperty, strTagGuid) as MarkItemProperty;;
+                m_layerProp = _projectWrapper.GetProperty(TGS.ModuleInterface.PropertyManager.PropertyType.MarkItemProperty, strTagGuid) as MarkItemProperty;
                 textEdit_input.EditValue = m_layerProp.ShowName;
                 setTabControlVisible(2, false);
             }

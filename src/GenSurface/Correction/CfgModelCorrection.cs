@@ -78,11 +78,10 @@ namespace GenSurface.Correction
             {
                 allLayerLocs.Add(loc);
             }
-            TGS.GeoBase.PlaneData3d oldPlaneData = new TGS.GeoBase.PlaneData3d();
             // Both names refer to the same surface object, so AdjustData writes into the
             // correction model's top surface itself.
             TGS.GeoBase.PlaneData3d adjustResult = m_correctParam.CorrectCfgModel.SurfTop;
-            oldPlaneData = m_correctParam.CorrectCfgModel.SurfTop;
+            TGS.GeoBase.PlaneData3d oldPlaneData = m_correctParam.CorrectCfgModel.SurfTop;
             List<double[]> wellPoints = new List<double[]>();
             foreach (WellLocationBasic loc in allLayerLocs)
             {
@@ -109,7 +108,6 @@ namespace GenSurface.Correction
             // open.
             TGS.ModuleInterface.UI.FrameEnvironment.UIFrame.ReportProgressInfo(100, "", "");
             TGS.ModuleInterface.UI.FrameEnvironment.UIFrame.EndProgress("");
-            result = new CommonCfgModelData();
             result = CommonCfgModelData.Parser.ParseFrom(args.ResultData.DataArray);
             result.Lineinfo.Detail = Any.Pack(result);
             return result;

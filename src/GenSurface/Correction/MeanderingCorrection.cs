@@ -98,8 +98,6 @@ namespace GenSurface.Correction
             deltaPlane.MergeFrom(m_cfgData.SurfBot);
             GenerateModelAdjustHelp.AdjustData(m_cfgData.SurfBot, wellPoints, ref deltaPlane);
             TGS.ConfigModel.SurfBotCorrectionData workData = new TGS.ConfigModel.SurfBotCorrectionData();
-            workData.NewSurfBot = new TGS.GeoBase.PlaneData3d();
-            workData.CustomComplexModel = new CommonCfgModelData();
             workData.NewSurfBot = deltaPlane;
             workData.CustomComplexModel = m_cfgData;
             TGS.InteropEventArgs args = new TGS.InteropEventArgs(workData.ToByteArray());
@@ -144,25 +142,23 @@ namespace GenSurface.Correction
         private void AddLastRiverPoint(CommonCfgModelData parentCfgData, CommonCfgModelData cfgData, ref List<WellLocationBasic> result)
         {
             TGS.ConfigModel.SurfBotCorrectionParam param = new TGS.ConfigModel.SurfBotCorrectionParam();
-            param.CustomComplexModel = new CommonCfgModelData();
             param.CustomComplexModel = parentCfgData;
-            param.LastRiverModel = new CommonCfgModelData();
             param.LastRiverModel = cfgData;
             TGS.InteropEventArgs args = new TGS.InteropEventArgs(param.ToByteArray());
             if (!m_cfgSurfCorrect.getCorrectPoints(args))
             {
                 return;
             }
-            PointClouds ptClooud = new PointClouds();
-            ptClooud.MergeFrom(args.ResultData.DataArray);
-            int count = ptClooud.X.Count;
+            PointClouds ptCloud = new PointClouds();
+            ptCloud.MergeFrom(args.ResultData.DataArray);
+            int count = ptCloud.X.Count;
             for (int i = 0; i < count; i++)
             {
                 WellLocationBasic loc = new WellLocationBasic();
-                loc.x = ptClooud.X[i];
-                loc.y = ptClooud.Y[i];
-                loc.z = ptClooud.Z[i];
-                loc.w = ptClooud.Z[i];
+                loc.x = ptCloud.X[i];
+                loc.y = ptCloud.Y[i];
+                loc.z = ptCloud.Z[i];
+                loc.w = ptCloud.Z[i];
                 result.Add(loc);
             }
         }

@@ -463,24 +463,22 @@ namespace GenSurface.Dialog
         /// <summary>
         /// 计算参数
         /// </summary>
-        /// <param name="parm"></param>
+        /// <param name="param"></param>
         /// <returns></returns>
-        CfgExportRangeParam calcParam(CfgExportRangeParam parm)
+        CfgExportRangeParam calcParam(CfgExportRangeParam param)
         {
-            // param and parm are the same object, so this method changes the instance passed in
-            // and returns it. Callers that pass _exportParam._rangeParam are editing the live
-            // parameters in place.
-            CfgExportRangeParam param = parm;
+            // This changes the instance passed in and returns it. Callers that pass
+            // _exportParam._rangeParam are editing the live parameters in place.
             // The range is widened outward to whole multiples of the step: minx is floored and
             // maxx is ceiled. With step 10, minx 103 becomes 100 and maxx 247 becomes 250. That
             // gives a width of 150 and xNums of 15, so the grid edges always fall on step
             // multiples.
-            parm.minx = Math.Floor(parm.minx / parm.dIncXValue) * parm.dIncXValue;
-            parm.maxx = Math.Ceiling(parm.maxx / parm.dIncXValue) * parm.dIncXValue;
-            parm.miny = Math.Floor(parm.miny / parm.dIncYValue) * parm.dIncYValue;
-            parm.maxy = Math.Ceiling(parm.maxy / parm.dIncYValue) * parm.dIncYValue;
-            param.dHeight = parm.maxy - parm.miny;
-            param.dWidth = parm.maxx - parm.minx;
+            param.minx = Math.Floor(param.minx / param.dIncXValue) * param.dIncXValue;
+            param.maxx = Math.Ceiling(param.maxx / param.dIncXValue) * param.dIncXValue;
+            param.miny = Math.Floor(param.miny / param.dIncYValue) * param.dIncYValue;
+            param.maxy = Math.Ceiling(param.maxy / param.dIncYValue) * param.dIncYValue;
+            param.dHeight = param.maxy - param.miny;
+            param.dWidth = param.maxx - param.minx;
             // Because the bounds are already snapped to the step, width divided by step is a whole
             // number here. Ceiling only absorbs floating-point remainder, for example 149.99999 /
             // 10 still gives 15.
@@ -701,9 +699,7 @@ namespace GenSurface.Dialog
 
         TGS.ModuleInterface.PropertyManager.PropertyInfo GetPropertyInfo(TGSProject project)
         {
-            TGS.ModuleInterface.PropertyManager.PropertyInfo info = PropertyHelper.Instance.GetPropertyInfo(project.getProjectPath());
-
-            return info;
+            return PropertyHelper.Instance.GetPropertyInfo(project.getProjectPath());
         }
 
         List<TGS.DataInterface.DataModel.Entity.LineEntity> getPolygonData(TGSProject project, string strObjGuid)

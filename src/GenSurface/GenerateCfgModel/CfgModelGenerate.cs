@@ -47,7 +47,6 @@ namespace GenSurface.GenerateCfgModel
             // Integer division: with 3 models each step is 33. An empty list generates nothing and
             // returns an empty list.
             int progress = 100 / Math.Max(dataCount, 1); 
-            GenSurfaceAlgo genTool = new GenSurfaceAlgo();
             for (int i = 0; i < dataCount; i++)
             {
                 CommonCfgModelData resultData = GenCustomDiara(cfgDataList[i], LocsOriginal, code);
@@ -78,7 +77,6 @@ namespace GenSurface.GenerateCfgModel
             {
                 return null;
             }
-            PlaneData3d pd3d = new PlaneData3d();
             List<WellLocationBasic> LocsOriginal = m_projectWrapper.LoadWellPoint(cfgFolderProp, markProp, topProp.ShowName, botProp.ShowName, param.CfgModel.Code, true);
             if (!GenRefPlane(cfgData, LocsOriginal, cfgData.Code))
             {

@@ -130,9 +130,7 @@ namespace GenSurface.SurfaceIO
         /// </summary>
         protected static double[] GetCoor(Google.Protobuf.Collections.RepeatedField<double> listX, Google.Protobuf.Collections.RepeatedField<double> listY, Google.Protobuf.Collections.RepeatedField<double> listZ, int iPointIndex)
         {
-            double[] tt = { listX[iPointIndex], listY[iPointIndex], listZ[iPointIndex] };
-
-            return tt;
+            return new double[] { listX[iPointIndex], listY[iPointIndex], listZ[iPointIndex] };
         }
 
         protected static void WriteFracture(StreamWriter sw, List<PlaneData3d> listPlane)

@@ -234,7 +234,6 @@ namespace GenSurface.SurfaceIO
             param.Maxy = _exportParam._rangeParam.maxy;
             param.XInterval = _exportParam._rangeParam.dIncXValue;
             param.YInterval = _exportParam._rangeParam.dIncYValue;
-            _cfgExportParam.Cps3Param = new CfgCps3ExportParam();
             _cfgExportParam.Cps3Param = param;
         }
         /// <summary>
@@ -277,9 +276,8 @@ namespace GenSurface.SurfaceIO
             {
                 File.Delete(filePath);
             }
-            CfgModelFileType en = _exportParam.fileType;
             File.Create(filePath).Close();
-            switch (en)
+            switch (_exportParam.fileType)
             {
                 case CfgModelFileType.CPS3_Type://Cps-3格式
                     LayerDataWriteRead.WriteDataCps3(plane3d, filePath);
