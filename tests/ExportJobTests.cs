@@ -286,7 +286,7 @@ namespace GenSurface.Tests
                 Assert.False(Dialog.Field<SimpleButton>(form, "btn_AddBound").Enabled);
 
                 // One step outwards, then snapped outwards to whole steps.
-                Dialog.Click(form, "btnExpend");
+                Dialog.Click(form, "btnExpand");
                 string[] fields = { "spinEdit_Xmin", "spinEdit_Xmax", "spinEdit_Ymin", "spinEdit_Ymax", "textEdit_Xnums", "textEdit_Ynums" };
                 Assert.Equal(new double[] { 2200, 4900, 2200, 4200, 27, 20 }, fields.Select(name => Convert.ToDouble(Dialog.Field<TextEdit>(form, name).EditValue)));
                 Dialog.Click(form, "btnShrink");

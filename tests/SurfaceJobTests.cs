@@ -129,7 +129,7 @@ namespace GenSurface.Tests
             {
                 Dialog.Click(form, "inputBtn");
                 // 底面 (bottom)
-                Dialog.Field<ComboBoxEdit>(form, "comboBoxEdit1").SelectedIndex = 1;
+                Dialog.Field<ComboBoxEdit>(form, "comboBoxEdit_depthPos").SelectedIndex = 1;
                 Dialog.Click(form, "btnApply");
             }
 

@@ -16,8 +16,8 @@ namespace GenSurface
         /// </summary>
         public static bool CreateContourLines(ref List<Line> lines, ref Kpoint[,] data, ContourParamters contourPara)
         {
-            SurfaceGrid girdData = new SurfaceGrid(data);
-            ContourLine contourLine = new ContourLine(girdData, contourPara);
+            SurfaceGrid gridData = new SurfaceGrid(data);
+            ContourLine contourLine = new ContourLine(gridData, contourPara);
             if (contourLine.LineCount == 0)
             {
                 return false;

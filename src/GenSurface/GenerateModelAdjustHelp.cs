@@ -23,17 +23,17 @@ namespace GenSurface
 
             // The processor compares the wells with the trend grid; Local and Global then decide
             // how those differences are spread over the grid.
-            WellAdjustmentProcessor procssor = new WellAdjustmentProcessor(trendGrid, wellData);
+            WellAdjustmentProcessor processor = new WellAdjustmentProcessor(trendGrid, wellData);
             //局部调节的处理过程
             if (adjustPara.m_adjustArea == GenSurfAlgoParam.AdjustArea.Local)
             {
-                surfaceGrid = procssor.MakeGridByLocal(trendGrid.GridParamter);
+                surfaceGrid = processor.MakeGridByLocal(trendGrid.GridParamter);
                 return true;
             }
 
             {
                 //IDW方法
-                IDW idwMode = new IDW(procssor.GetWellsResidualHeight());
+                IDW idwMode = new IDW(processor.GetWellsResidualHeight());
                 idwMode.Weigth = (int)adjustPara.m_dataPointWeight;
                 double incP = trendGrid.GridParamter.Width > trendGrid.GridParamter.Height ? trendGrid.GridParamter.Width : trendGrid.GridParamter.Height;
                 idwMode.GetSearch().SetAniso(0, incP, incP);
@@ -42,7 +42,7 @@ namespace GenSurface
                 //得到相应的数据
                 if (adjustPara.m_adjustArea == GenSurfAlgoParam.AdjustArea.Global)
                 {
-                    surfaceGrid = procssor.MakeGridByGlobal(idwMode, trendGrid.GridParamter);
+                    surfaceGrid = processor.MakeGridByGlobal(idwMode, trendGrid.GridParamter);
                     return true;
                 }
             }
@@ -63,17 +63,17 @@ namespace GenSurface
             GridParameter cloneGrid = trendGrid.GridParamter;
             cloneGrid.IncX = incX;
             cloneGrid.IncY = incY;
-            WellAdjustmentProcessor procssor = new WellAdjustmentProcessor(trendGrid, wellData);
+            WellAdjustmentProcessor processor = new WellAdjustmentProcessor(trendGrid, wellData);
             //局部调节的处理过程
             if (adjustPara.m_adjustArea == GenSurfAlgoParam.AdjustArea.Local)
             {
-                surfaceGrid = procssor.MakeGridByLocal(cloneGrid);
+                surfaceGrid = processor.MakeGridByLocal(cloneGrid);
                 return true;
             }
 
             {
                 //IDW方法
-                IDW idwMode = new IDW(procssor.GetWellsResidualHeight());
+                IDW idwMode = new IDW(processor.GetWellsResidualHeight());
                 idwMode.Weigth = (int)adjustPara.m_dataPointWeight;
                 double incP = cloneGrid.Width > cloneGrid.Height ? cloneGrid.Width : cloneGrid.Height;
                 idwMode.GetSearch().SetAniso(0, incP, incP);
@@ -82,7 +82,7 @@ namespace GenSurface
                 //得到相应的数据
                 if (adjustPara.m_adjustArea == GenSurfAlgoParam.AdjustArea.Global)
                 {
-                    surfaceGrid = procssor.MakeGridByGlobal(idwMode, cloneGrid);
+                    surfaceGrid = processor.MakeGridByGlobal(idwMode, cloneGrid);
                     return true;
                 }
             }

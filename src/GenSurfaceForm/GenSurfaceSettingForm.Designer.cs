@@ -27,9 +27,9 @@ namespace GenSurfaceForm
             this.checkEdit_zhiding = new DevExpress.XtraEditors.CheckEdit();
             this.textEdit_zhiding = new DevExpress.XtraEditors.TextEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.comboBoxEdit1 = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboBoxEdit_depthPos = new DevExpress.XtraEditors.ComboBoxEdit();
             this.bndLab = new DevExpress.XtraEditors.LabelControl();
-            this.textEdit3 = new DevExpress.XtraEditors.TextEdit();
+            this.textEdit_boundary = new DevExpress.XtraEditors.TextEdit();
             this.bndBtn = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
             this.xMinDown = new DevExpress.XtraEditors.SimpleButton();
@@ -102,8 +102,8 @@ namespace GenSurfaceForm
             ((System.ComponentModel.ISupportInitialize)(this.textEdit_output.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkEdit_zhiding.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEdit_zhiding.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEdit1.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textEdit3.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEdit_depthPos.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEdit_boundary.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.xMin.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.xMax.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.yMin.Properties)).BeginInit();
@@ -149,9 +149,9 @@ namespace GenSurfaceForm
             this.xtraTabPage1.Controls.Add(this.checkEdit_zhiding);
             this.xtraTabPage1.Controls.Add(this.textEdit_zhiding);
             this.xtraTabPage1.Controls.Add(this.labelControl1);
-            this.xtraTabPage1.Controls.Add(this.comboBoxEdit1);
+            this.xtraTabPage1.Controls.Add(this.comboBoxEdit_depthPos);
             this.xtraTabPage1.Controls.Add(this.bndLab);
-            this.xtraTabPage1.Controls.Add(this.textEdit3);
+            this.xtraTabPage1.Controls.Add(this.textEdit_boundary);
             this.xtraTabPage1.Controls.Add(this.bndBtn);
             this.xtraTabPage1.Controls.Add(this.groupControl1);
             this.xtraTabPage1.Controls.Add(this.groupControl5);
@@ -223,21 +223,21 @@ namespace GenSurfaceForm
             this.labelControl1.TabIndex = 7;
             this.labelControl1.Text = "深度位置(Depth Position)";
             // 
-            // comboBoxEdit1
+            // comboBoxEdit_depthPos
             // 
-            this.comboBoxEdit1.Location = new System.Drawing.Point(188, 96);
-            this.comboBoxEdit1.Name = "comboBoxEdit1";
-            this.comboBoxEdit1.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboBoxEdit_depthPos.Location = new System.Drawing.Point(188, 96);
+            this.comboBoxEdit_depthPos.Name = "comboBoxEdit_depthPos";
+            this.comboBoxEdit_depthPos.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboBoxEdit1.Properties.Items.AddRange(new object[] {
+            this.comboBoxEdit_depthPos.Properties.Items.AddRange(new object[] {
             "顶面(Top)",
             "底面(Bottom)",
             "厚度(Thickness)"});
-            this.comboBoxEdit1.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this.comboBoxEdit1.SelectedIndex = 0;
-            this.comboBoxEdit1.Size = new System.Drawing.Size(180, 20);
-            this.comboBoxEdit1.TabIndex = 8;
-            this.comboBoxEdit1.SelectedIndexChanged += new System.EventHandler(this.comboBoxEdit1_SelectedIndexChanged);
+            this.comboBoxEdit_depthPos.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.comboBoxEdit_depthPos.SelectedIndex = 0;
+            this.comboBoxEdit_depthPos.Size = new System.Drawing.Size(180, 20);
+            this.comboBoxEdit_depthPos.TabIndex = 8;
+            this.comboBoxEdit_depthPos.SelectedIndexChanged += new System.EventHandler(this.comboBoxEdit_depthPos_SelectedIndexChanged);
             // 
             // bndLab
             // 
@@ -247,13 +247,13 @@ namespace GenSurfaceForm
             this.bndLab.TabIndex = 9;
             this.bndLab.Text = "边界多边形(Boundary Polygons)";
             // 
-            // textEdit3
+            // textEdit_boundary
             // 
-            this.textEdit3.Enabled = false;
-            this.textEdit3.Location = new System.Drawing.Point(188, 124);
-            this.textEdit3.Name = "textEdit3";
-            this.textEdit3.Size = new System.Drawing.Size(227, 20);
-            this.textEdit3.TabIndex = 10;
+            this.textEdit_boundary.Enabled = false;
+            this.textEdit_boundary.Location = new System.Drawing.Point(188, 124);
+            this.textEdit_boundary.Name = "textEdit_boundary";
+            this.textEdit_boundary.Size = new System.Drawing.Size(227, 20);
+            this.textEdit_boundary.TabIndex = 10;
             // 
             // bndBtn
             // 
@@ -880,8 +880,8 @@ namespace GenSurfaceForm
             ((System.ComponentModel.ISupportInitialize)(this.textEdit_output.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkEdit_zhiding.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEdit_zhiding.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEdit1.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textEdit3.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBoxEdit_depthPos.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEdit_boundary.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.xMin.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.xMax.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.yMin.Properties)).EndInit();

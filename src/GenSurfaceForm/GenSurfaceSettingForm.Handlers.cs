@@ -128,7 +128,7 @@ namespace GenSurfaceForm
         #region 输入按钮事件
         public void inputBtn_Click(Object sender, EventArgs e)
         {
-            TreeListNode node = GetFoucsNode();
+            TreeListNode node = GetFocusNode();
             if (node == null)
                 return;
             InitInput(node);
@@ -210,12 +210,12 @@ namespace GenSurfaceForm
                 if (!m_modelAdjustPara.m_adjustAreaList.ContainsKey(strGuid))
                     m_modelAdjustPara.m_adjustAreaList[strGuid] = _projectWrapper.GetPolygonData(strGuid);
             }
-            string strText = textEdit3.Text.Trim();
+            string strText = textEdit_boundary.Text.Trim();
             if (strText.Equals(""))
                 strText = curPolyProp.ShowName;
             else
                 strText = strText + ","+curPolyProp.ShowName;
-            textEdit3.Text = strText;
+            textEdit_boundary.Text = strText;
         }
 
         private void obtainDataMaxMin_Click(Object sender, EventArgs e)
@@ -265,35 +265,35 @@ namespace GenSurfaceForm
             m_parameter.m_krigingType = (GenSurfAlgoParam.KrigingType)combox_KType.SelectedIndex;
             m_parameter.m_krigingModelType = (GenSurfAlgoParam.KrigingModelType)combox_KMType.SelectedIndex;
             m_parameter.m_krigingModelParameter = new GenSurfAlgoParam.KrigingModelParameter();
-            double dVaule = 0f;
+            double dValue = 0f;
             // The fields are parsed in the order sill, nugget, range. The first bad one stops here
             // with a message, leaving m_parameter partly updated. The sill goes to C1 and the
             // nugget to C0.
-            if(!double.TryParse(Convert.ToString(totalSill.EditValue),out dVaule))
+            if(!double.TryParse(Convert.ToString(totalSill.EditValue),out dValue))
             {
                 XtraMessageBox.Show("基台值数据非法","提示");
                 return false;
             }
-            m_parameter.m_krigingModelParameter.C1 = dVaule;
-            if (!double.TryParse(Convert.ToString(nugget.EditValue), out dVaule))
+            m_parameter.m_krigingModelParameter.C1 = dValue;
+            if (!double.TryParse(Convert.ToString(nugget.EditValue), out dValue))
             {
                 XtraMessageBox.Show("块金数据非法", "提示");
                 return false;
             }
-            m_parameter.m_krigingModelParameter.C0 = dVaule;
-            if (!double.TryParse(Convert.ToString(range.EditValue), out dVaule))
+            m_parameter.m_krigingModelParameter.C0 = dValue;
+            if (!double.TryParse(Convert.ToString(range.EditValue), out dValue))
             {
                 XtraMessageBox.Show("变程数据非法", "提示");
                 return false;
             }
-            m_parameter.m_krigingModelParameter.Range = dVaule;
+            m_parameter.m_krigingModelParameter.Range = dValue;
             bool bRes = false;
             if (fInputType == GenSurfAlgoParam.GenSurfaceType.PointsType)
                 bRes = _genSurfaceAlgo.GenSurface(m_parameter, m_pointsProp, GenSurfaceName());
             else if (fInputType == GenSurfAlgoParam.GenSurfaceType.WellTopType)
                 bRes = _genSurfaceAlgo.GenSurface(m_parameter, m_layerProp, GenSurfaceName());
             else if (fInputType == GenSurfAlgoParam.GenSurfaceType.ConfigUnitType)
-                bRes = _genSurfaceAlgo.GenSurface(m_parameter, m_cfgUnitFolderProp, GenSurfaceName(),m_selSedimentaryCode,comboBoxEdit1.SelectedIndex);
+                bRes = _genSurfaceAlgo.GenSurface(m_parameter, m_cfgUnitFolderProp, GenSurfaceName(),m_selSedimentaryCode,comboBoxEdit_depthPos.SelectedIndex);
             else if (fInputType == GenSurfAlgoParam.GenSurfaceType.SurfaceType)
                 bRes = false;
             return bRes;
@@ -303,7 +303,7 @@ namespace GenSurfaceForm
         {
             // A reference surface is required for both adjust kinds. The tops or points data is
             // checked only for the kind chosen in adjustType.
-            if (m_refSufProperty == null)
+            if (m_refSurfProperty == null)
             {
                 XtraMessageBox.Show("没有输入参考层面数据，无法校正", "提示");
                 return false;
@@ -360,9 +360,9 @@ namespace GenSurfaceForm
             }
             m_modelAdjustPara.m_effectRadius = dRadius;
             if (adjustType == GenSurfAlgoParam.GenSurfaceType.WellTopType)
-                return _genSurfaceAlgo.GenAdjustSurface(m_modelAdjustPara, m_reviseLayerProp, m_refSufProperty, AdjustSurfaceName());
+                return _genSurfaceAlgo.GenAdjustSurface(m_modelAdjustPara, m_reviseLayerProp, m_refSurfProperty, AdjustSurfaceName());
             else if (adjustType == GenSurfAlgoParam.GenSurfaceType.PointsType)
-                return _genSurfaceAlgo.GenAdjustPointSurface(m_modelAdjustPara, m_revisePointsProp, m_refSufProperty, AdjustSurfaceName());
+                return _genSurfaceAlgo.GenAdjustPointSurface(m_modelAdjustPara, m_revisePointsProp, m_refSurfProperty, AdjustSurfaceName());
             // Any adjust type other than tops or points fails here without a message.
             return false;
         }
@@ -472,16 +472,16 @@ namespace GenSurfaceForm
         }
 
         //根据选择事件获取节点
-        private TreeListNode GetFoucsNode()
+        private TreeListNode GetFocusNode()
         {
-            int[] SrcID = SoruceIDList();
+            int[] SrcID = SourceIDList();
             return (TreeListNode)EventHelper.Instance.Invoke((int)EventDefine.EventMain.SelectedTreeNode, SrcID);
         }
         /// <summary>
         /// 设定接受消息源的ID
         /// </summary>
         /// <returns>消息源的ID列表</returns>
-        private int[] SoruceIDList()
+        private int[] SourceIDList()
         {
             // The same four node types are the ones InitInputParam tells apart; any other type
             // becomes InvalideType.
@@ -502,9 +502,9 @@ namespace GenSurfaceForm
                 setTabControlVisible(2,false);
                 return;
             }
-            // comboBoxEdit1 is disabled for every input and re-enabled only for config units, the
+            // comboBoxEdit_depthPos is disabled for every input and re-enabled only for config units, the
             // only type that uses its index.
-            comboBoxEdit1.Enabled = false;
+            comboBoxEdit_depthPos.Enabled = false;
             setTabControlVisible(1, true);
             setTabControlVisible(2, true);
             string strTagGuid = TGS.Controls.Tree.NodeTag.NodeTagData.GetTagGuid(node);
@@ -526,10 +526,10 @@ namespace GenSurfaceForm
             else if (nTypeID == (int)TGSModuleName.TgsSurfGridNode_Name)
             {
                 fInputType = GenSurfAlgoParam.GenSurfaceType.SurfaceType;
-                // This is the only place m_refSufProperty is set, so adjusting needs a surface
+                // This is the only place m_refSurfProperty is set, so adjusting needs a surface
                 // picked as the main input as well as tops or points picked as the adjust input.
-                m_refSufProperty = _projectWrapper.GetProperty(TGS.ModuleInterface.PropertyManager.PropertyType.Surface, strTagGuid) as SurfaceProperty;
-                textEdit_input.EditValue = m_refSufProperty.ShowName;
+                m_refSurfProperty = _projectWrapper.GetProperty(TGS.ModuleInterface.PropertyManager.PropertyType.Surface, strTagGuid) as SurfaceProperty;
+                textEdit_input.EditValue = m_refSurfProperty.ShowName;
                 // Surface input hides tab 1 and every other type hides tab 2. Both are shown first
                 // so that switching input types never leaves both hidden.
                 setTabControlVisible(1, false);
@@ -545,7 +545,7 @@ namespace GenSurfaceForm
                 m_selSedimentaryCode = TGS.Controls.ControlsStyle.GetShowName(node);
                 textEdit_input.EditValue = m_selSedimentaryCode;
                 setTabControlVisible(2, false);
-                comboBoxEdit1.Enabled = true;
+                comboBoxEdit_depthPos.Enabled = true;
             }
             else
                 fInputType = GenSurfAlgoParam.GenSurfaceType.InvalideType;
@@ -604,7 +604,7 @@ namespace GenSurfaceForm
         {
             // Unlike the other scans, this one passes no step; the surface grid supplies its own
             // range.
-            GeostatisticalServices.Service.GridParameter rang = _genSurfaceAlgo.ScanSurfGridRange(m_refSufProperty);
+            GeostatisticalServices.Service.GridParameter rang = _genSurfaceAlgo.ScanSurfGridRange(m_refSurfProperty);
             initParameter(rang);
         }
 
@@ -624,11 +624,11 @@ namespace GenSurfaceForm
             double xInterval = 50;
             double yInterval = 50;
             GetXYInterval(ref xInterval, ref yInterval);
-            WorkspaceRange rang = _projectWrapper.ScanConfigUnitRange(m_cfgUnitFolderProp, m_selSedimentaryCode, xInterval, yInterval,comboBoxEdit1.SelectedIndex);
+            WorkspaceRange rang = _projectWrapper.ScanConfigUnitRange(m_cfgUnitFolderProp, m_selSedimentaryCode, xInterval, yInterval,comboBoxEdit_depthPos.SelectedIndex);
             initParameter(rang);
         }
 
-        private void comboBoxEdit1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxEdit_depthPos_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The index feeds the config unit scan, so changing it rescans the extent only for
             // that input type.

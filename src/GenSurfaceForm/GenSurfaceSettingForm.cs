@@ -27,7 +27,7 @@ namespace GenSurfaceForm
         private KrigingAlgoPara m_parameter;
         private KrigingAdjustModelPara m_modelAdjustPara;
         //保存校正曲面
-        private SurfaceProperty m_refSufProperty;
+        private SurfaceProperty m_refSurfProperty;
         private MarkItemProperty m_reviseLayerProp;
         private PointDataProperty m_revisePointsProp;
 
@@ -48,8 +48,8 @@ namespace GenSurfaceForm
         private XtraTabPage xtraTabPage3;
         private GroupControl creat2DGridSurface;
         private CheckEdit checkEdit_zhiding;
-        private ComboBoxEdit comboBoxEdit1;
-        private TextEdit textEdit3;
+        private ComboBoxEdit comboBoxEdit_depthPos;
+        private TextEdit textEdit_boundary;
         private TextEdit textEdit_zhiding;
         private TextEdit textEdit_output;
         private TextEdit textEdit_input;
@@ -509,8 +509,8 @@ namespace GenSurfaceForm
         /// <summary>
         /// 根据传入的格网参数确定内插格网参数
         /// </summary>
-        /// <param name="girdParam"></param>
-        public void initParameter(GridParameter girdParam)
+        /// <param name="gridParam"></param>
+        public void initParameter(GridParameter gridParam)
         {
 
             if (surfaceClcParam == null)
@@ -522,11 +522,11 @@ namespace GenSurfaceForm
             // replaces the user's current step. It also leaves the controls' enabled state
             // unchanged.
             WorkspaceRange workspaceRange = new WorkspaceRange();
-            workspaceRange.Minx = girdParam.XMin;
-            workspaceRange.Maxx = girdParam.XMax;
-            workspaceRange.Miny = girdParam.YMin;
-            workspaceRange.Maxy = girdParam.YMax;
-            _genSurfaceAlgo.FitInterpolationParam(workspaceRange, girdParam.IncX, girdParam.IncY, ref surfaceClcParam);
+            workspaceRange.Minx = gridParam.XMin;
+            workspaceRange.Maxx = gridParam.XMax;
+            workspaceRange.Miny = gridParam.YMin;
+            workspaceRange.Maxy = gridParam.YMax;
+            _genSurfaceAlgo.FitInterpolationParam(workspaceRange, gridParam.IncX, gridParam.IncY, ref surfaceClcParam);
 
             RefreshParamValue();
         }
@@ -576,7 +576,7 @@ namespace GenSurfaceForm
         /// <summary>
         /// The first two choices match GenSurfaceName. Otherwise the name is built from the
         /// reference surface name, the source layer or point-set name, and a fixed suffix. The
-        /// source follows adjustType; for any other type that part stays empty. m_refSufProperty
+        /// source follows adjustType; for any other type that part stays empty. m_refSurfProperty
         /// and the matching revise property must be set before this runs.
         /// </summary>
         private String AdjustSurfaceName()
@@ -593,7 +593,7 @@ namespace GenSurfaceForm
             else if (adjustType == GenSurfaceType.PointsType)
                 originSurfaceName = m_revisePointsProp.ShowName;
 
-            return m_refSufProperty.ShowName + originSurfaceName + "校正";
+            return m_refSurfProperty.ShowName + originSurfaceName + "校正";
         }
 
         public void updateTabControl(int index)

@@ -102,14 +102,14 @@ namespace ProjectWrapper
             }
 
             var pointList = new List<LineEntity>();
-            var proPtg = GetPropertyInfo().GetProperty(PropertyType.Polygon, strObjGuid) as PolygonProperty;
-            if (proPtg == null)
+            var polygonProp = GetPropertyInfo().GetProperty(PropertyType.Polygon, strObjGuid) as PolygonProperty;
+            if (polygonProp == null)
             {
                 return null;
             }
 
             // The returned success flag is ignored, and pointList is whatever the call assigned.
-            _project.getEntityList(proPtg.GetQueryCondition(), out pointList);
+            _project.getEntityList(polygonProp.GetQueryCondition(), out pointList);
 
             return pointList;
         }
@@ -792,21 +792,21 @@ namespace ProjectWrapper
         /// <returns></returns>
         public static PointF[] ConvertDataToPointList(List<LineEntity> pointList)
         {
-            PointF[] arrRelativity = null;
+            PointF[] arrPoints = null;
             if (pointList == null)
             {
-                return arrRelativity;
+                return arrPoints;
             }
             int i = 0;
-            arrRelativity = new PointF[pointList.Count];
+            arrPoints = new PointF[pointList.Count];
             foreach (LineEntity snVertexPoint in pointList)
             {
-                arrRelativity[i].X = (float)snVertexPoint.X;
-                arrRelativity[i].Y = (float)snVertexPoint.Y;
+                arrPoints[i].X = (float)snVertexPoint.X;
+                arrPoints[i].Y = (float)snVertexPoint.Y;
                 i++;
             }
 
-            return arrRelativity;
+            return arrPoints;
         }
 
         /// <summary>
@@ -883,9 +883,9 @@ namespace ProjectWrapper
             string topLayer, string botLayer, string code, bool bTop = true)
         {
             List<WellLocationBasic> wells = new List<WellLocationBasic>();
-            List<string> wellCodeNameMap = markprop.WellCodeList;
+            List<string> wellCodeList = markprop.WellCodeList;
             // Duplicate well codes are removed so that no well is added twice.
-            wellCodeNameMap = wellCodeNameMap.Distinct().ToList();
+            wellCodeList = wellCodeList.Distinct().ToList();
 
 
             double top = 0;
@@ -895,10 +895,10 @@ namespace ProjectWrapper
             double[] xyz = new double[3];
             double[] xyz2 = new double[3];
             TrackProperty landmark = null;
-            foreach (string name in wellCodeNameMap)
+            foreach (string wellCode in wellCodeList)
             {
 
-                List<IPoint> wellMarkerDatas = GetPointList(name, markprop.TableName);
+                List<IPoint> wellMarkerDatas = GetPointList(wellCode, markprop.TableName);
                 if (wellMarkerDatas == null)
                 {
                     continue;
@@ -913,7 +913,7 @@ namespace ProjectWrapper
                 {
                     continue;
                 }
-                IRangeList wellConfigUnitDatas = _project.getWellDataRange(name, cfgunitprop.TableName);
+                IRangeList wellConfigUnitDatas = _project.getWellDataRange(wellCode, cfgunitprop.TableName);
                 if (wellConfigUnitDatas == null)
                 {
                     continue;
@@ -927,12 +927,12 @@ namespace ProjectWrapper
                     continue;
                 }
 
-                if (!GetPropertyInfo().GetActivationTrack(name, ref landmark))
+                if (!GetPropertyInfo().GetActivationTrack(wellCode, ref landmark))
                 {
                     continue;
                 }
 
-                IPointList trackList = _project.getWellDataPoint(name, landmark.TableName);
+                IPointList trackList = _project.getWellDataPoint(wellCode, landmark.TableName);
                 if (!GetWellLocation(ref xyz, trackList.getAllPoint(), top))
                 {
                     continue;
@@ -968,9 +968,9 @@ namespace ProjectWrapper
             string topLayer, string botLayer, string code, PointF[] polygon, bool bTop = true)
         {
             List<WellLocationBasic> wells = LoadWellPoint(cfgunitprop, markprop, topLayer, botLayer, code, bTop);
-            List<WellLocationBasic> wellOutside = new List<WellLocationBasic>();
-            // Only wells inside the polygon are kept, despite the list's name. The coordinates are
-            // narrowed to float for the test, which can lose precision at large map coordinates.
+            List<WellLocationBasic> wellInside = new List<WellLocationBasic>();
+            // Only wells inside the polygon are kept. The coordinates are narrowed to float for the
+            // test, which can lose precision at large map coordinates.
             foreach (WellLocationBasic well in wells)
             {
                 PointF checkPoint = new PointF();
@@ -979,10 +979,10 @@ namespace ProjectWrapper
 
                 if (IsInPolygon(checkPoint, polygon))
                 {
-                    wellOutside.Add(well);
+                    wellInside.Add(well);
                 }
             }
-            return wellOutside;
+            return wellInside;
         }
 
         public List<IPoint> GetPointList(string wellCode, string tableName)

@@ -16,7 +16,7 @@ namespace GenSurface.Dialog
         DevExpress.XtraEditors.LabelControl labelControl4;
         DevExpress.XtraEditors.SpinEdit spinEdit_Xmax;
         DevExpress.XtraEditors.LabelControl labelControl8;
-        DevExpress.XtraEditors.SimpleButton btnGetRangeFormData;
+        DevExpress.XtraEditors.SimpleButton btnGetRangeFromData;
         DevExpress.XtraLayout.LayoutControl layoutControl1;
         DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
         DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
@@ -29,7 +29,7 @@ namespace GenSurface.Dialog
         DevExpress.XtraLayout.LayoutControlItem layoutControlItem6;
         DevExpress.XtraLayout.LayoutControlItem layoutControlItem8;
         DevExpress.XtraLayout.LayoutControlItem layoutControlItem9;
-        DevExpress.XtraEditors.SimpleButton btnCancle;
+        DevExpress.XtraEditors.SimpleButton btnCancel;
         DevExpress.XtraEditors.SimpleButton btnOK;
         DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_FileType;
         DevExpress.XtraEditors.TextEdit textEdit_FileName;
@@ -44,7 +44,7 @@ namespace GenSurface.Dialog
         DevExpress.XtraEditors.LabelControl labelControl3;
         DevExpress.XtraEditors.LabelControl labelControl2;
         DevExpress.XtraEditors.SimpleButton btnShrink;
-        DevExpress.XtraEditors.SimpleButton btnExpend;
+        DevExpress.XtraEditors.SimpleButton btnExpand;
         DevExpress.XtraEditors.TextEdit textEdit_height;
         DevExpress.XtraEditors.TextEdit textEdit_width;
         DevExpress.XtraEditors.SpinEdit spinEdit_Ymin;
@@ -111,7 +111,7 @@ namespace GenSurface.Dialog
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.btnCancle = new DevExpress.XtraEditors.SimpleButton();
+            this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
             this.btnOK = new DevExpress.XtraEditors.SimpleButton();
             this.comboBoxEdit_FileType = new DevExpress.XtraEditors.ComboBoxEdit();
             this.textEdit_FileName = new DevExpress.XtraEditors.TextEdit();
@@ -126,10 +126,10 @@ namespace GenSurface.Dialog
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.btnShrink = new DevExpress.XtraEditors.SimpleButton();
-            this.btnExpend = new DevExpress.XtraEditors.SimpleButton();
+            this.btnExpand = new DevExpress.XtraEditors.SimpleButton();
             this.textEdit_height = new DevExpress.XtraEditors.TextEdit();
             this.textEdit_width = new DevExpress.XtraEditors.TextEdit();
-            this.btnGetRangeFormData = new DevExpress.XtraEditors.SimpleButton();
+            this.btnGetRangeFromData = new DevExpress.XtraEditors.SimpleButton();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
             this.btn_AddBound = new DevExpress.XtraEditors.SimpleButton();
@@ -263,7 +263,7 @@ namespace GenSurface.Dialog
             // 
             this.layoutControl1.Controls.Add(this.labelControl6);
             this.layoutControl1.Controls.Add(this.labelControl5);
-            this.layoutControl1.Controls.Add(this.btnCancle);
+            this.layoutControl1.Controls.Add(this.btnCancel);
             this.layoutControl1.Controls.Add(this.btnOK);
             this.layoutControl1.Controls.Add(this.comboBoxEdit_FileType);
             this.layoutControl1.Controls.Add(this.textEdit_FileName);
@@ -278,10 +278,10 @@ namespace GenSurface.Dialog
             this.layoutControl1.Controls.Add(this.labelControl3);
             this.layoutControl1.Controls.Add(this.labelControl2);
             this.layoutControl1.Controls.Add(this.btnShrink);
-            this.layoutControl1.Controls.Add(this.btnExpend);
+            this.layoutControl1.Controls.Add(this.btnExpand);
             this.layoutControl1.Controls.Add(this.textEdit_height);
             this.layoutControl1.Controls.Add(this.textEdit_width);
-            this.layoutControl1.Controls.Add(this.btnGetRangeFormData);
+            this.layoutControl1.Controls.Add(this.btnGetRangeFromData);
             this.layoutControl1.Controls.Add(this.checkEdit_UseBound);
             this.layoutControl1.Controls.Add(this.labelControl8);
             this.layoutControl1.Controls.Add(this.labelControl4);
@@ -318,15 +318,15 @@ namespace GenSurface.Dialog
             this.labelControl5.TabIndex = 31;
             this.labelControl5.Text = "m                   ";
             // 
-            // btnCancle
+            // btnCancel
             // 
-            this.btnCancle.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancle.Location = new System.Drawing.Point(389, 376);
-            this.btnCancle.Name = "btnCancle";
-            this.btnCancle.Size = new System.Drawing.Size(73, 22);
-            this.btnCancle.StyleController = this.layoutControl1;
-            this.btnCancle.TabIndex = 30;
-            this.btnCancle.Text = "取消";
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(389, 376);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(73, 22);
+            this.btnCancel.StyleController = this.layoutControl1;
+            this.btnCancel.TabIndex = 30;
+            this.btnCancel.Text = "取消";
             // 
             // btnOK
             // 
@@ -459,14 +459,14 @@ namespace GenSurface.Dialog
             this.btnShrink.TabIndex = 14;
             this.btnShrink.Text = "收缩";
             // 
-            // btnExpend
+            // btnExpand
             // 
-            this.btnExpend.Location = new System.Drawing.Point(278, 112);
-            this.btnExpend.Name = "btnExpend";
-            this.btnExpend.Size = new System.Drawing.Size(68, 22);
-            this.btnExpend.StyleController = this.layoutControl1;
-            this.btnExpend.TabIndex = 13;
-            this.btnExpend.Text = "扩展";
+            this.btnExpand.Location = new System.Drawing.Point(278, 112);
+            this.btnExpand.Name = "btnExpand";
+            this.btnExpand.Size = new System.Drawing.Size(68, 22);
+            this.btnExpand.StyleController = this.layoutControl1;
+            this.btnExpand.TabIndex = 13;
+            this.btnExpand.Text = "扩展";
             // 
             // textEdit_height
             // 
@@ -486,15 +486,15 @@ namespace GenSurface.Dialog
             this.textEdit_width.StyleController = this.layoutControl1;
             this.textEdit_width.TabIndex = 11;
             // 
-            // btnGetRangeFormData
+            // btnGetRangeFromData
             // 
-            this.btnGetRangeFormData.Location = new System.Drawing.Point(110, 38);
-            this.btnGetRangeFormData.Name = "btnGetRangeFormData";
-            this.btnGetRangeFormData.Size = new System.Drawing.Size(107, 22);
-            this.btnGetRangeFormData.StyleController = this.layoutControl1;
-            this.btnGetRangeFormData.TabIndex = 8;
-            this.btnGetRangeFormData.Text = "从数据获取极值";
-            this.btnGetRangeFormData.Click += new System.EventHandler(this.BtnGetRangeFormData_Click);
+            this.btnGetRangeFromData.Location = new System.Drawing.Point(110, 38);
+            this.btnGetRangeFromData.Name = "btnGetRangeFromData";
+            this.btnGetRangeFromData.Size = new System.Drawing.Size(107, 22);
+            this.btnGetRangeFromData.StyleController = this.layoutControl1;
+            this.btnGetRangeFromData.TabIndex = 8;
+            this.btnGetRangeFromData.Text = "从数据获取极值";
+            this.btnGetRangeFromData.Click += new System.EventHandler(this.BtnGetRangeFromData_Click);
             // 
             // labelControl8
             // 
@@ -688,7 +688,7 @@ namespace GenSurface.Dialog
             // 
             // layoutControlItem5
             // 
-            this.layoutControlItem5.Control = this.btnGetRangeFormData;
+            this.layoutControlItem5.Control = this.btnGetRangeFromData;
             this.layoutControlItem5.Location = new System.Drawing.Point(98, 26);
             this.layoutControlItem5.Name = "layoutControlItem5";
             this.layoutControlItem5.Size = new System.Drawing.Size(111, 26);
@@ -800,7 +800,7 @@ namespace GenSurface.Dialog
             // 
             // layoutControlItem16
             // 
-            this.layoutControlItem16.Control = this.btnExpend;
+            this.layoutControlItem16.Control = this.btnExpand;
             this.layoutControlItem16.Location = new System.Drawing.Point(266, 100);
             this.layoutControlItem16.Name = "layoutControlItem16";
             this.layoutControlItem16.Size = new System.Drawing.Size(72, 26);
@@ -982,7 +982,7 @@ namespace GenSurface.Dialog
             // 
             // layoutControlItem31
             // 
-            this.layoutControlItem31.Control = this.btnCancle;
+            this.layoutControlItem31.Control = this.btnCancel;
             this.layoutControlItem31.Location = new System.Drawing.Point(377, 364);
             this.layoutControlItem31.Name = "layoutControlItem31";
             this.layoutControlItem31.Size = new System.Drawing.Size(77, 26);

@@ -32,7 +32,7 @@ namespace GenSurface.Dialog
             }
         }
 
-        List<LineEntity> _boudPts = new List<LineEntity>();
+        List<LineEntity> _boundPts = new List<LineEntity>();
 
         ConfigModelExportParam _exportParam = null;
 
@@ -106,12 +106,12 @@ namespace GenSurface.Dialog
 
         private void AddEvent()
         {
-            this.btnExpend.Click += btnExpend_Click;
+            this.btnExpand.Click += btnExpand_Click;
             this.btnShrink.Click += btnShrink_Click;
             this.btnFileSelect.Click += btnFileSelect_Click;
             this.btn_AddBound.Click += btn_AddBound_Click;
             this.btnOK.Click += btnOK_Click;
-            this.btnCancle.Click += btnCancle_Click;
+            this.btnCancel.Click += btnCancel_Click;
             this.checkEdit_UseDefine.CheckedChanged += checkEdit_UseDefine_CheckedChanged;
             this.checkEdit_UseBound.CheckedChanged += checkEdit_UseBound_CheckedChanged;
         }
@@ -144,7 +144,7 @@ namespace GenSurface.Dialog
         /// <summary>
         /// 从界面参数获取数据
         /// </summary>
-        void InitDataFormCtrl()
+        void InitDataFromCtrl()
         {
             // This resets the steps to their defaults, but the two lines below immediately
             // overwrite them with the values typed in the step editors.
@@ -203,7 +203,7 @@ namespace GenSurface.Dialog
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void BtnGetRangeFormData_Click(object sender, EventArgs e)
+        void BtnGetRangeFromData_Click(object sender, EventArgs e)
         {
             // This discards the current parameters and rebuilds them from a fresh parse of the
             // stored bytes, so any edited range and steps return to their defaults.
@@ -223,12 +223,12 @@ namespace GenSurface.Dialog
             // The boundary button and the custom-range controls are mutually exclusive. Exactly
             // one group is enabled for the selected mode.
             this.btn_AddBound.Enabled = !enable;
-            this.btnGetRangeFormData.Enabled = enable;
+            this.btnGetRangeFromData.Enabled = enable;
             this.spinEdit_Xmin.Enabled = enable;
             this.spinEdit_Xmax.Enabled = enable;
             this.spinEdit_Ymin.Enabled = enable;
             this.spinEdit_Ymax.Enabled = enable;
-            this.btnExpend.Enabled = enable;
+            this.btnExpand.Enabled = enable;
             this.btnShrink.Enabled = enable;
             this.textEdit_Xstep.Enabled = enable;
             this.textEdit_Ystep.Enabled = enable;
@@ -297,7 +297,7 @@ namespace GenSurface.Dialog
                 // The folder and name are joined with a backslash and no extension. The extension
                 // choice is left to the suffix passed in _exportParam.
                 _exportParam._filePath = this.textEdit_FilePath.Text + "\\" + this.textEdit_FileName.Text;
-                _exportParam.fileType = GetCfgModleFileType();
+                _exportParam.fileType = GetCfgModelFileType();
                 // The suffix is looked up by the enum's integer value in exportFileTypes. A file
                 // type whose value is 4 or more would throw ArgumentOutOfRangeException.
                 _exportParam._suffix = exportFileTypes[(int)_exportParam.fileType];
@@ -312,7 +312,7 @@ namespace GenSurface.Dialog
             }
         }
 
-        void btnCancle_Click(object sender, EventArgs e)
+        void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();
@@ -333,14 +333,14 @@ namespace GenSurface.Dialog
             {
                 // When a polygon is chosen, the extent is its bounding box at the default step.
                 // Otherwise it is the surface's XY range.
-                if (_boudPts != null && _boudPts.Count > 0)
+                if (_boundPts != null && _boundPts.Count > 0)
                 {
-                    _exportParam._pts = _boudPts;
+                    _exportParam._pts = _boundPts;
                     InitExportParamInterval();
-                    _exportParam._rangeParam.minx = _boudPts.Min(d => d.X);
-                    _exportParam._rangeParam.maxx = _boudPts.Max(d => d.X);
-                    _exportParam._rangeParam.miny = _boudPts.Min(d => d.Y);
-                    _exportParam._rangeParam.maxy = _boudPts.Max(d => d.Y);
+                    _exportParam._rangeParam.minx = _boundPts.Min(d => d.X);
+                    _exportParam._rangeParam.maxx = _boundPts.Max(d => d.X);
+                    _exportParam._rangeParam.miny = _boundPts.Min(d => d.Y);
+                    _exportParam._rangeParam.maxy = _boundPts.Max(d => d.Y);
                     // In boundary mode the range is used unsnapped. A polygon spanning 0 to 95
                     // with step 10 gives a width of 95 and ceiling 9.5 gives 10 columns.
                     _exportParam._rangeParam.dHeight = _exportParam._rangeParam.maxy - _exportParam._rangeParam.miny;
@@ -366,7 +366,7 @@ namespace GenSurface.Dialog
             {
                 // Custom mode takes every value exactly as shown in the controls, including the
                 // rounded bounds.
-                InitDataFormCtrl();
+                InitDataFromCtrl();
             }
         }
 
@@ -398,7 +398,7 @@ namespace GenSurface.Dialog
         /// 获取界面保存参数
         /// </summary>
         /// <returns></returns>
-        CfgModelFileType GetCfgModleFileType()
+        CfgModelFileType GetCfgModelFileType()
         {
             // Combo index maps to type as 0 CPS-3, 1 Zmap, 2 Default (the ES binary entry), and
             // any other index, including -1, to FAB.
@@ -425,9 +425,9 @@ namespace GenSurface.Dialog
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void btnExpend_Click(object sender, EventArgs e)
+        void btnExpand_Click(object sender, EventArgs e)
         {
-            InitDataFormCtrl();
+            InitDataFromCtrl();
             // tmpParam is the same object as _exportParam._rangeParam, not a copy. The shifts
             // below change the current parameters directly before calcParam snaps them.
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
@@ -443,7 +443,7 @@ namespace GenSurface.Dialog
 
         void btnShrink_Click(object sender, EventArgs e)
         {
-            InitDataFormCtrl();
+            InitDataFromCtrl();
             CfgExportRangeParam tmpParam = _exportParam._rangeParam;
             // Shrinking moves each edge inward by one step. A direction no wider than two steps
             // is left as it is, so at least one cell remains and min never passes max.
@@ -505,7 +505,7 @@ namespace GenSurface.Dialog
             this.textEdit_Ystep.EditValueChanged -= new System.EventHandler(this.TextEdit_Ystep_EditValueChanged);
 
             // Bounds, width and height are shown rounded to 2 decimals. The steps and counts are
-            // shown unrounded, and InitDataFormCtrl later reads back the rounded values.
+            // shown unrounded, and InitDataFromCtrl later reads back the rounded values.
             this.spinEdit_Xmin.EditValue = Math.Round(param.minx, 2);
             this.spinEdit_Xmax.EditValue = Math.Round(param.maxx, 2);
             this.spinEdit_Ymin.EditValue = Math.Round(param.miny, 2);
@@ -557,7 +557,7 @@ namespace GenSurface.Dialog
             // refresh loop on an equal value.
             if (temp != tmpParam.dIncYValue)
             {
-                InitDataFormCtrl();
+                InitDataFromCtrl();
                 tmpParam.dIncYValue = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -577,7 +577,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.dIncXValue)
             {
-                InitDataFormCtrl();
+                InitDataFromCtrl();
                 tmpParam.dIncXValue = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -600,7 +600,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.maxy)
             {
-                InitDataFormCtrl();
+                InitDataFromCtrl();
                 tmpParam.maxy = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -623,7 +623,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.miny)
             {
-                InitDataFormCtrl();
+                InitDataFromCtrl();
                 tmpParam.miny = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -646,7 +646,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.maxx)
             {
-                InitDataFormCtrl();
+                InitDataFromCtrl();
                 tmpParam.maxx = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -669,7 +669,7 @@ namespace GenSurface.Dialog
             }
             if (temp != tmpParam.minx)
             {
-                InitDataFormCtrl();
+                InitDataFromCtrl();
                 tmpParam.minx = temp;
                 _exportParam._rangeParam = calcParam(tmpParam);
                 RefreshUIRangeParam(_exportParam._rangeParam);
@@ -694,7 +694,7 @@ namespace GenSurface.Dialog
             this.textEdit_Border.EditValue = polyProp.ShowName;
             // The boundary name is shown before the points are loaded, and getPolygonData can
             // return null. GetFormExportParam treats null or empty as having no boundary.
-            _boudPts = getPolygonData(_tgsProject, guid);
+            _boundPts = getPolygonData(_tgsProject, guid);
         }
 
         TGS.ModuleInterface.PropertyManager.PropertyInfo GetPropertyInfo(TGSProject project)

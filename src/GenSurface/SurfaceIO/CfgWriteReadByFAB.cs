@@ -16,7 +16,7 @@ namespace GenSurface.SurfaceIO
     public class CfgWriteReadByFAB
     {       
         #region var
-        protected static string s_strBeigin = "BEGIN";
+        protected static string s_strBegin = "BEGIN";
         protected static string s_strEnd = "END";
         protected static int s_iPointCountPerTopo = 3;
         protected static string s_strSplit = "    ";// 4个空格
@@ -79,7 +79,7 @@ namespace GenSurface.SurfaceIO
         protected static void WriteFormat(StreamWriter sw, int iTopoCount)
         {
             string strFormat = "FORMAT";
-            sw.WriteLine(string.Format("{0} {1}", s_strBeigin, strFormat));
+            sw.WriteLine(string.Format("{0} {1}", s_strBegin, strFormat));
 
             sw.WriteLine(string.Format("{0}Format = Ascii", s_strSplit));
             sw.WriteLine(string.Format("{0}Length_Unit = M", s_strSplit));
@@ -101,7 +101,7 @@ namespace GenSurface.SurfaceIO
         protected static void WriteProperties(StreamWriter sw)
         {
             string strBlockName = "PROPERTIES";
-            sw.WriteLine(string.Format("{0} {1}", s_strBeigin, strBlockName));
+            sw.WriteLine(string.Format("{0} {1}", s_strBegin, strBlockName));
             // int PropNumber（编号） = "PropData" Name (unit： Type }-> PropDigits
 
             string strType = "(Real*4)";
@@ -116,7 +116,7 @@ namespace GenSurface.SurfaceIO
         protected static void WriteSets(StreamWriter sw)
         {
             string strBlockName = "SETS";
-            sw.WriteLine(string.Format("{0} {1}", s_strBeigin, strBlockName));
+            sw.WriteLine(string.Format("{0} {1}", s_strBegin, strBlockName));
             // int SetNumber（编号） = "SetData" Name
 
             sw.WriteLine(string.Format("{0}Set1{1}={2}\"Discrete fractures\"", s_strSplit, s_strSplit, s_strSplit));
@@ -136,7 +136,7 @@ namespace GenSurface.SurfaceIO
         protected static void WriteFracture(StreamWriter sw, List<PlaneData3d> listPlane)
         {
             string strFracture = "FRACTURE";
-            sw.WriteLine(string.Format("{0} {1}", s_strBeigin, strFracture));
+            sw.WriteLine(string.Format("{0} {1}", s_strBegin, strFracture));
 
             int iFractureIndex = 1;
             int iPermeability = 1;
@@ -179,7 +179,7 @@ namespace GenSurface.SurfaceIO
 
         protected static void WriteBlankBlock(StreamWriter sw, string strBlockName)
         {
-            sw.WriteLine(string.Format("{0} {1}", s_strBeigin, strBlockName));
+            sw.WriteLine(string.Format("{0} {1}", s_strBegin, strBlockName));
             sw.WriteLine(string.Format("{0} {1}", s_strEnd, strBlockName));
             sw.WriteLine();
         }

@@ -49,9 +49,9 @@ namespace GenSurface.SurfaceIO
         /// Returns false and leaves the property unchanged on a null property, empty mark guid, Z
         /// min above Z max, or an empty or inverted X/Y range.
         /// </summary>
-        public static bool SetSurfaceProperty(string strMarkItrmGuid, double dZMinValue, double dZMaxValue, GridParameter range, ref SurfaceProperty property)
+        public static bool SetSurfaceProperty(string strMarkItemGuid, double dZMinValue, double dZMaxValue, GridParameter range, ref SurfaceProperty property)
         {
-            if (property == null || string.IsNullOrEmpty(strMarkItrmGuid) || dZMinValue > dZMaxValue)
+            if (property == null || string.IsNullOrEmpty(strMarkItemGuid) || dZMinValue > dZMaxValue)
             {
                 return false;
             }
@@ -61,7 +61,7 @@ namespace GenSurface.SurfaceIO
             }
             property.MaxValue = dZMaxValue;
             property.MinValue = dZMinValue;
-            property.MarkItemGuid = strMarkItrmGuid;
+            property.MarkItemGuid = strMarkItemGuid;
             property.XMin = range.XMin;               //范围
             property.XMax = range.XMax;
             property.YMin = range.YMin;
@@ -95,7 +95,7 @@ namespace GenSurface.SurfaceIO
             }
 
             // FileMode.Create truncates any existing file at the path.
-            BinaryWriter binayWriter = new BinaryWriter(File.Open(filePath, FileMode.Create));
+            BinaryWriter binaryWriter = new BinaryWriter(File.Open(filePath, FileMode.Create));
             //hzsurfer 格式 前8字节存储2个整型 
             int dataType = 0; // 数据类型为规则数据类型
             int blankValue = 0; //空白值
@@ -104,28 +104,28 @@ namespace GenSurface.SurfaceIO
             int iMaxRow = row - 1;
             int iMaxCol = col - 1;
             int iPointCount = row * col;
-            binayWriter.Write(dataType);
-            binayWriter.Write(blankValue);
+            binaryWriter.Write(dataType);
+            binaryWriter.Write(blankValue);
             //range db
-            binayWriter.Write(dXmin);
-            binayWriter.Write(dXmax);
-            binayWriter.Write(dYmin);
-            binayWriter.Write(dYmax);
-            binayWriter.Write(dZmin);
-            binayWriter.Write(dZmax);
+            binaryWriter.Write(dXmin);
+            binaryWriter.Write(dXmax);
+            binaryWriter.Write(dYmin);
+            binaryWriter.Write(dYmax);
+            binaryWriter.Write(dZmin);
+            binaryWriter.Write(dZmax);
             //row col pointCount
-            binayWriter.Write(iMaxRow);
-            binayWriter.Write(iMaxCol);
-            binayWriter.Write(iPointCount);
+            binaryWriter.Write(iMaxRow);
+            binaryWriter.Write(iMaxCol);
+            binaryWriter.Write(iPointCount);
             //points
             for (int j = 0; j < col; j++)
             {
                 for (int i = 0; i < row; i++)
                 {
                     Kpoint point = data[i, j];
-                    binayWriter.Write(point.X);
-                    binayWriter.Write(point.Y);
-                    binayWriter.Write(point.W);
+                    binaryWriter.Write(point.X);
+                    binaryWriter.Write(point.Y);
+                    binaryWriter.Write(point.W);
                 }
             }
             //faces 
@@ -139,13 +139,13 @@ namespace GenSurface.SurfaceIO
                     int pIndex1 = pIndex0 + 1;
                     int pIndex2 = pIndex1 + row;
                     int pIndex3 = pIndex0 + row;
-                    binayWriter.Write(pIndex0);
-                    binayWriter.Write(pIndex1);
-                    binayWriter.Write(pIndex2);
-                    binayWriter.Write(pIndex3);
+                    binaryWriter.Write(pIndex0);
+                    binaryWriter.Write(pIndex1);
+                    binaryWriter.Write(pIndex2);
+                    binaryWriter.Write(pIndex3);
                 }
             }
-            binayWriter.Close();
+            binaryWriter.Close();
         }
         /// <summary>
         /// 落数据到工程
