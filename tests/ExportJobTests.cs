@@ -19,7 +19,7 @@ using Xunit;
 namespace GenSurface.Tests
 {
     /// <summary>
-    /// Exports of a config model (J7 to J11, J19) and the writers' rules.
+    /// Exports of a config model and the writers' rules.
     /// </summary>
     public class ExportJobTests
     {
@@ -171,7 +171,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J7_ExportWritesCps3GridOnTheRequestedRange()
+        public void ExportWritesCps3GridOnTheRequestedRange()
         {
             TGSProject project = Sample.Open();
             string folder = NewFolder(project);
@@ -191,7 +191,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J8_ExportWritesZmapGrid()
+        public void ExportWritesZmapGrid()
         {
             TGSProject project = Sample.Open();
             string folder = NewFolder(project);
@@ -209,7 +209,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J9_ExportWritesEsBinaryObject()
+        public void ExportWritesEsBinaryObject()
         {
             TGSProject project = Sample.Open();
             string folder = NewFolder(project);
@@ -225,7 +225,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J10_ExportWritesFabFractureFile()
+        public void ExportWritesFabFractureFile()
         {
             TGSProject project = Sample.Open();
             string folder = NewFolder(project);
@@ -244,7 +244,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J11_BoundaryPolygonLimitsAndMasksTheExport()
+        public void BoundaryPolygonLimitsAndMasksTheExport()
         {
             TGSProject project = Sample.Open();
             string folder = NewFolder(project);
@@ -272,7 +272,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J11_CustomRangeExpandsAndShrinksByOneStepAndIgnoresThePolygon()
+        public void CustomRangeExpandsAndShrinksByOneStepAndIgnoresThePolygon()
         {
             TGSProject project = Sample.Open();
             string folder = NewFolder(project);
@@ -337,7 +337,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J11_DefaultStepFollowsTheModelType()
+        public void DefaultStepFollowsTheModelType()
         {
             TGSProject project = Sample.Open();
             CfgModuleDataProperty bar = ModelProperty(project, Sample.Bar);
@@ -355,7 +355,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J11_ExportRemembersTheFolderForTheNextDialog()
+        public void ExportRemembersTheFolderForTheNextDialog()
         {
             TGSProject project = Sample.Open();
             string folder = NewFolder(project);
@@ -467,7 +467,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J19_WriteModelsPutsEveryModelInOneFile()
+        public void WriteModelsPutsEveryModelInOneFile()
         {
             TGSProject project = Sample.Open();
             Func<string, CommonCfgModelData> model = guid => CommonCfgModelData.Parser.ParseFrom(ModelProperty(project, guid).arrayData);

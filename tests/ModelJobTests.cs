@@ -17,8 +17,8 @@ using Xunit;
 namespace GenSurface.Tests
 {
     /// <summary>
-    /// Generation and correction of bar and channel models (J12 to J15), called as the platform's
-    /// other modules call them.
+    /// Generation and correction of bar and channel models, called as the platform's other
+    /// modules call them.
     /// </summary>
     public class ModelJobTests
     {
@@ -77,7 +77,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J12_UpdateCustomDiaraGeneratesTheBarInsideItsOutlineThroughTheWells()
+        public void UpdateCustomDiaraGeneratesTheBarInsideItsOutlineThroughTheWells()
         {
             TGSProject project = Sample.Open();
             CommonCfgModelData bar = Model(project, Sample.Bar);
@@ -102,7 +102,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J13_GenDiataSurfPlanePassesThroughTheOutlineOnTheParentAndTheWells()
+        public void GenDiataSurfPlanePassesThroughTheOutlineOnTheParentAndTheWells()
         {
             TGSProject project = Sample.Open();
             CommonCfgModelData river = Model(project, Sample.BraidedRiver);
@@ -127,7 +127,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J14_CorrectDiaraPullsTheBarTopToTheWells()
+        public void CorrectDiaraPullsTheBarTopToTheWells()
         {
             TGSProject project = Sample.Open();
             CommonCfgModelData bar = Model(project, Sample.Bar);
@@ -155,7 +155,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J15_CorrectMeandringPullsTheChannelBottomToTheWells()
+        public void CorrectMeandringPullsTheChannelBottomToTheWells()
         {
             TGSProject project = Sample.Open();
             CommonCfgModelData channel = Model(project, Sample.Channel);

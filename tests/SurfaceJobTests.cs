@@ -79,7 +79,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J1_MarkerLayerSurfaceHonoursTheWells()
+        public void MarkerLayerSurfaceHonoursTheWells()
         {
             TGSProject project = Sample.Open();
             List<string> added = Sample.AnswerEvents(Sample.Node(Sample.MarkerT1, (int)TGSModuleName.TgsAreaSeisNode_Name, "T1"));
@@ -99,7 +99,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J2_PointSetSurfaceHonoursThePoints()
+        public void PointSetSurfaceHonoursThePoints()
         {
             TGSProject project = Sample.Open();
             List<string> added = Sample.AnswerEvents(Sample.Node(Sample.PointSet, (int)TGSModuleName.PointsDataNode_Name, "T1 seismic picks"));
@@ -119,7 +119,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J3_ConfigUnitSurfaceHonoursTheChosenUnitDepth()
+        public void ConfigUnitSurfaceHonoursTheChosenUnitDepth()
         {
             TGSProject project = Sample.Open();
             // A unit-code node: its text is the code, its parent the config-unit folder's node.
@@ -160,7 +160,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J4_StoredSurfaceCorrectedToWellTops()
+        public void StoredSurfaceCorrectedToWellTops()
         {
             TGSProject project = Sample.Open();
             string stored = StoreSurface(project, new GenSurfProjectWrapper(project).GetProperty(PropertyType.PointDataProperty, Sample.PointSet), true);
@@ -199,7 +199,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J5_StoredSurfaceCorrectedToThePointSet()
+        public void StoredSurfaceCorrectedToThePointSet()
         {
             TGSProject project = Sample.Open();
             string stored = StoreSurface(project, new GenSurfProjectWrapper(project).GetProperty(PropertyType.MarkItemProperty, Sample.MarkerT2));
@@ -214,7 +214,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J6_GridRangeStepMaskAndNameReachTheSurface()
+        public void GridRangeStepMaskAndNameReachTheSurface()
         {
             TGSProject project = Sample.Open();
             List<string> added = Sample.AnswerEvents(
@@ -269,7 +269,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J16_PlaneFromPointListHonoursThePoints()
+        public void PlaneFromPointListHonoursThePoints()
         {
             GenSurfaceAlgo algorithm = new GenSurfaceAlgo();
             algorithm.BindProjectWrapper(new GenSurfProjectWrapper(Sample.Open()));
@@ -296,7 +296,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J17_PointsKrigedOntoThePlaneGridAndWritten()
+        public void PointsKrigedOntoThePlaneGridAndWritten()
         {
             PlaneData3d surface = new PlaneData3d();
             GenerateGridDataHelp.convertToPlaneData3d(Grid(1000, 1400, 1000, 1300, 100, (x, y) => -1500 - 0.01 * x), ref surface);
@@ -332,7 +332,7 @@ namespace GenSurface.Tests
         }
 
         [Fact]
-        public void J18_AdjustedPlanesPassThroughThePoints()
+        public void AdjustedPlanesPassThroughThePoints()
         {
             Kpoint[,] trend = Grid(1000, 2000, 1000, 2000, 100, (x, y) => -1500);
             List<double[]> points = new List<double[]>
